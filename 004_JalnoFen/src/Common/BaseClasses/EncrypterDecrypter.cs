@@ -1,0 +1,39 @@
+using System;
+using System.Text;
+
+namespace JalnoFen.Common.BaseClasses
+{
+    public class EncrypterDecrypter
+    {
+        public const string key = @"<BLOWFISH_KEY>";
+
+        /// <summary>
+        /// A null buffer gives null. Both methods take the key as ASCII bytes and use ASCII for the
+        /// text, so non-ASCII characters become '?' and do not come back unchanged.
+        /// </summary>
+        public static string Decrypt(byte[] buffer)
+        {
+            if (buffer == null)
+                return null;
+
+            System.Text.ASCIIEncoding texEncoder = new System.Text.ASCIIEncoding();
+            byte[] inputCypher = texEncoder.GetBytes(key);
+            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(inputCypher);
+            byte[] decryptBytes = blowFish.Decrypt(buffer);
+            return texEncoder.GetString(decryptBytes);
+        }
+
+        /// <summary>
+        /// A null strText makes ASCIIEncoding.GetBytes throw ArgumentNullException.
+        /// </summary>
+        public static Byte[] Encrypt(string strText)
+        {
+            System.Text.ASCIIEncoding texEncoder = new System.Text.ASCIIEncoding();
+            byte[] inputCypher = texEncoder.GetBytes(key);
+            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(inputCypher);
+            Byte[] inputBytes = texEncoder.GetBytes(strText);
+            inputBytes = blowFish.Encrypt(inputBytes);
+            return inputBytes;
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace JalnoFen.Common.Utility
+{
+    public enum LoggingType
+    {
+        /// <summary>
+        /// For logging the error messages
+        /// </summary>
+        Error,
+        /// <summary>
+        /// For logging the information messages
+        /// </summary>
+        Info,
+        /// <summary>
+        /// For logging the warning messages
+        /// </summary>
+        Warning,
+        /// <summary>
+        /// Delete has no summary; its meaning comes from whatever logger consumes it.
+        /// </summary>
+        Delete
+    }
+}

@@ -1,0 +1,51 @@
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Shapes;
+using JalnoFen.Common;
+using JalnoFen.Common.BaseClasses;
+using JalnoFen.Common.Data;
+using JalnoFen.Common.Threading;
+using JalnoFen.Metro;
+using JalnoFen.Metro.Controls;
+using Path = System.IO.Path;
+using JalnoFen.Common.Enums;
+using JalnoFen.Tuneup.Models.JunkHelper;
+
+namespace JalnoFen.Tuneup.Views.OneClickPCOptimization
+{
+    public partial class OneClickPCOptimizationScanDetailsDialogView 
+    {
+        public OneClickPCOptimizationScanDetailsDialogView()
+        {
+            InitializeComponent();
+            // Subtracts both side borders from 700, so a 1-pixel border gives a width of 698.
+            Width = 700d - 2 * SystemParameters.BorderWidth;
+            // Sized to 70% of the screen height, so 1080 gives 756.
+            Height = Common.BaseClasses.GlobalVariables.ScreenHeight * .7;
+        }
+
+        #region Private Methods
+        private void Button_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+        #endregion
+
+        private void Click_TochckUncheck(object sender, RoutedEventArgs e)
+        {
+            // Assumes the clicked row is the selected row and holds a JunkMetaData item.
+            JunkMetaData _s1 = (JunkMetaData)dataGrid1.SelectedValue;
+            // Flips the item's Checked flag to match the checkbox click.
+            if (_s1.Checked)
+            {
+                _s1.Checked = false;
+            }
+            else
+            {
+                _s1.Checked = true;
+            }
+            dataGrid1.SelectedValue = _s1;
+        }
+    }
+}
