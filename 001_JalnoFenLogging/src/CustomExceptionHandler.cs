@@ -9,7 +9,6 @@ using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration;
 
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
-using Microsoft.Practices.EnterpriseLibrary.Logging.Filters;
 
 using JalnoFen.Common.Utility;
 

@@ -17,6 +17,19 @@ namespace JalnoFen.Common.Utility
         /// <summary>
         /// Delete has no summary; its meaning comes from whatever logger consumes it.
         /// </summary>
-        Delete
+        Delete,
+        /// <summary>
+        /// For debug and plain notice messages
+        /// </summary>
+        Debug,
+        /// <summary>
+        /// For messages about files
+        /// </summary>
+        FILE,
+        /// <summary>
+        /// For logging exceptions
+        /// </summary>
+        EXCEPTION,
+        Exception
     }
 }
