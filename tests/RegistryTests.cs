@@ -49,17 +49,17 @@ namespace JalnoFen.Tests
         public void InternetOptimizerFunctionsWriteAndCheckValues()
         {
             string actual = "old";
-            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, ref actual));
-            Assert.True(Functions.CheckRegistryKeyExistenceForInternetOptimizer(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, ref actual));
+            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, out actual));
+            Assert.True(Functions.CheckRegistryKeyExistenceForInternetOptimizer(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, out actual));
             Assert.Equal("", actual);
 
             Functions.UpdateRegistryKey(key, "DefaultTTL", "128", Functions.RegKeyRoot.CurrentUser, RegistryValueKind.String);
 
-            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, ref actual));
+            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, out actual));
             Assert.Equal("128", actual);
-            Assert.False(Functions.CheckRegistryKeyExistenceForInternetOptimizer(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, ref actual));
-            Assert.True(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "128", Functions.RegKeyRoot.CurrentUser, ref actual));
-            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "128", Functions.RegKeyRoot.Users, ref actual));
+            Assert.False(Functions.CheckRegistryKeyExistenceForInternetOptimizer(key, "DefaultTTL", "64", Functions.RegKeyRoot.CurrentUser, out actual));
+            Assert.True(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "128", Functions.RegKeyRoot.CurrentUser, out actual));
+            Assert.False(Functions.CheckRegistryKeyExistence(key, "DefaultTTL", "128", Functions.RegKeyRoot.Users, out actual));
 
             Functions.UpdateRegistryKey(key, "Hosts", new[] { "x" }, Functions.RegKeyRoot.CurrentUser, RegistryValueKind.MultiString);
             Assert.Equal(new[] { "x" }, (string[])Registry.CurrentUser.OpenSubKey(key).GetValue("Hosts"));

@@ -8,12 +8,12 @@ namespace JalnoFen.Tests
     internal static class TestRegistry
     {
         /// <summary>
-        /// Deletes the key with its subkeys, then each parent below the top-level key that it leaves empty.
+        /// Deletes the key with its subkeys, then each parent that it leaves empty.
         /// </summary>
         public static void Remove(RegistryKey hive, string key)
         {
             hive.DeleteSubKeyTree(key, false);
-            for (int cut = key.LastIndexOf('\\'); key.IndexOf('\\') < cut; cut = key.LastIndexOf('\\'))
+            for (int cut = key.LastIndexOf('\\'); cut > 0; cut = key.LastIndexOf('\\'))
             {
                 key = key.Substring(0, cut);
                 using (RegistryKey parent = hive.OpenSubKey(key))

@@ -260,7 +260,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
         /// this function will check for existence based on the supplied
         /// arguments and return bool value true if found else returns false.
         /// </summary>
-        public static bool CheckRegistryKeyExistence(string Key, string SubKeyName, string SubKeyValue, RegKeyRoot regkeyroot, ref string actualVal)
+        public static bool CheckRegistryKeyExistence(string Key, string SubKeyName, string SubKeyValue, RegKeyRoot regkeyroot, out string actualVal)
         {
             actualVal = string.Empty;
             RegistryKey regkey = null;
@@ -300,7 +300,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
         /// or an unsupported root all return true. Only a value that is present and whose text
         /// differs returns false.
         /// </summary>
-        public static bool CheckRegistryKeyExistenceForInternetOptimizer(string Key, string SubKeyName, string SubKeyValue, RegKeyRoot regkeyroot, ref string actualVal)
+        public static bool CheckRegistryKeyExistenceForInternetOptimizer(string Key, string SubKeyName, string SubKeyValue, RegKeyRoot regkeyroot, out string actualVal)
         {
             actualVal = string.Empty;
             RegistryKey regkey = null;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using JalnoFen.Tuneup.Command;
 using JalnoFen.Tuneup.Common.InternetOptimizer;
+using MaxOptimizerNotification.Common.InternetOptimizer;
 using JalnoFen.Tuneup.Models.InternetOptimizer;
 using JalnoFen.Common.Command;
 using System.Windows.Input;
@@ -1134,12 +1135,12 @@ namespace JalnoFen.Tuneup.ViewModels
                     _InternetBackgroundWorker.CancelAsync();
                     ProgressVisibility = true;
                     CurrentlyScanning = "Process is aborting please wait ...";
-                    // This sets the flag on the shared InternetOptimizerBL.Instance, not on
-                    // bllObj. bllObj_IOStatusChange, bllObj_IOProgressBarChange and
-                    // RunWorkCompletedFunction all read this flag. While it is true they stop
+                    // This sets the flag on bllObj, the object the scan runs on, so the scan
+                    // stops at its next area. bllObj_IOStatusChange, bllObj_IOProgressBarChange
+                    // and RunWorkCompletedFunction all read this flag. While it is true they stop
                     // updating area highlights and the scanning text, and completion takes the
                     // cancel branch.
-                    InternetOptimizerBL.Instance.ProcessCancel = true;
+                    bllObj.ProcessCancel = true;
                     BtnStopScanEnabled = false;
                     DNSProgress = TCPProgress = MTUProgress = TrafficProgress = BrowserProgress = DelayProgress = false;
 
@@ -1598,7 +1599,7 @@ namespace JalnoFen.Tuneup.ViewModels
             {
                 // While a cancel is pending, all area highlights are cleared and
                 // CurrentProgressModule is left unchanged.
-                if (!InternetOptimizerBL.Instance.ProcessCancel)
+                if (!bllObj.ProcessCancel)
                 {
                     switch (label)
                     {
@@ -1667,7 +1668,7 @@ namespace JalnoFen.Tuneup.ViewModels
         {
             // Progress text is ignored once a cancel is requested, so the "aborting" message set
             // by PerformStopScan is not overwritten.
-            if (!InternetOptimizerBL.Instance.ProcessCancel)
+            if (!bllObj.ProcessCancel)
             {
                 CurrentlyScanning = label;
             }
@@ -1822,7 +1823,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 // Returns the buttons to the idle state: Scan Now shown, Stop hidden, progress
                 // hidden, Rescan disabled. The progress area is made visible again below.
                 IntitialStageButtonsHandler(true);
-                if (!InternetOptimizerBL.Instance.ProcessCancel)
+                if (!bllObj.ProcessCancel)
                 {
 
                     // If every area count is zero there is nothing to fix, so Fix All stays
@@ -1841,16 +1842,6 @@ namespace JalnoFen.Tuneup.ViewModels
 
                     }
 
-                    // Counts how many of the six areas are flagged with problems, from 0 to 6.
-                    // More than 3 (4 or more) picks the "moderate" share text and slogan. Exactly
-                    // 3 flagged areas still reads "Good".
-                    int problemModules = (BrowserProblemVisible ? 1 : 0) + (DNSProblemVisible ? 1 : 0) + (TCPProblemVisible ? 1 : 0) + (MTUProblemVisible ? 1 : 0) + (TrafficProblemVisible ? 1 : 0) + (DelayProblemVisible ? 1 : 0);
-                    // This static string is what OpenSharePopup hands to the share popup. It is
-                    // replaced again when a fix completes.
-                    InternetOptimizerResultShare = GlobalVariables.UserName + " started scan using Internet Analyzer. \n " + ((problemModules > 3) ? "Internet usage is moderate. Click to fix issues. " : "Internet usage condition: Good.");
-                    string strSloganSocialText = (problemModules > 3) ? "Get  PC Optimizer now!" : "Click to get  PC Optimizer today!";
-                    // The first argument is 1 for a scan result. The fix completion posts with 2.
-                    GlobalVariables.PostUserActionResult(1, InternetOptimizerResultShare, strSloganSocialText, "Internet Analyzer");
 
                     ScanCompleted = ProgressVisibility = true;
                     CurrentlyScanningLabel = "Analyze process completed...";
@@ -1877,6 +1868,17 @@ namespace JalnoFen.Tuneup.ViewModels
                         BrowserProblemVisible = !BrowserCount.Equals(0); DNSProblemVisible = !DNSCount.Equals(0); TCPProblemVisible = !TCPCount.Equals(0); MTUProblemVisible = !MTUCount.Equals(0); TrafficProblemVisible = !TrafficCount.Equals(0); DelayProblemVisible = !DelayCount.Equals(0);
                     }
 
+                    // Counts how many of the six areas are flagged with problems, from 0 to 6.
+                    // More than 3 (4 or more) picks the "moderate" share text and slogan. Exactly
+                    // 3 flagged areas still reads "Good".
+                    int problemModules = (BrowserProblemVisible ? 1 : 0) + (DNSProblemVisible ? 1 : 0) + (TCPProblemVisible ? 1 : 0) + (MTUProblemVisible ? 1 : 0) + (TrafficProblemVisible ? 1 : 0) + (DelayProblemVisible ? 1 : 0);
+                    // This static string is what OpenSharePopup hands to the share popup. It is
+                    // replaced again when a fix completes.
+                    InternetOptimizerResultShare = GlobalVariables.UserName + " started scan using Internet Analyzer. \n " + ((problemModules > 3) ? "Internet usage is moderate. Click to fix issues. " : "Internet usage condition: Good.");
+                    string strSloganSocialText = (problemModules > 3) ? "Get  PC Optimizer now!" : "Click to get  PC Optimizer today!";
+                    // The first argument is 1 for a scan result. The fix completion posts with 2.
+                    GlobalVariables.PostUserActionResult(1, InternetOptimizerResultShare, strSloganSocialText, "Internet Analyzer");
+
                     // Builds the "found" text, with the plural "s" only for counts above 1.
                     // Examples: 0 gives "No Problem(s) found.", 1 gives "1 problem found.", and 3
                     // gives "3 problems found."
@@ -1893,7 +1895,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     // next scan's status callbacks are not suppressed.
                     ClearPreviousValues();
                     ProgressVisibility = true;
-                    InternetOptimizerBL.Instance.ProcessCancel = false;
+                    bllObj.ProcessCancel = false;
                     BtnStopScanEnabled = true;
                 }
             }

@@ -8,7 +8,6 @@ using JalnoFen.Common.Utility;
 using JalnoFen.Tuneup.Models.RegistryCleaner;
 using JalnoFen.Tuneup.Views.RegistryCleaner;
 using JalnoFen.Metro.Controls;
-using JalnoFen.Tuneup.Common.XMLManager;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using JalnoFen.Tuneup.Common.RegistryCleaner;
@@ -1185,9 +1184,8 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 // After Stop, CancellationPending is true, so a cancelled scan leaves the screen
                 // as StopScanFunction set it and posts no result.
-                if ((!_RegScanBackgroundWorker.CancellationPending))
+                if (Equals(_RegScanBackgroundWorker, null) || !_RegScanBackgroundWorker.CancellationPending)
                 {
-                    if (!(Equals(_RegScanBackgroundWorker, null)))
                     {
                         _sSegment = "analyze process Completed...";
                         #region
@@ -3390,7 +3388,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     {
                         InstallationScanList.ForEach(X => CheckState(X));
                     }
-                    ControlScanList = InstallationScanList.ToList();
+                    ModelPopScanList = InstallationScanList.ToList();
                     if (CapTionModelWindow.ToUpper() == "DESELECT")
                     {
                         CapTionModelWindow = "Select All";
@@ -3976,14 +3974,14 @@ namespace JalnoFen.Tuneup.ViewModels
                                 case (int)RESULT_TYPE.MissingNSIEntries:
                                 case (int)RESULT_TYPE.OldFonts:
                                     {
-                                        // These types delete the whole key. The retry after taking
-                                        // ownership calls DeleteValue, not DeleteKey.
+                                        // These types delete the whole key, also on the retry after
+                                        // taking ownership.
                                         bRemoved = cLight.DeleteKey(cScanData.Root, cScanData.Key);
 
                                         if (bRemoved == false)
                                         {
                                             ModSecVal(cScanData.Root, cScanData.Key, cSecurity.eInheritenceFlags.Container_Inherit);
-                                            bRemoved = cLight.DeleteValue(cScanData.Root, cScanData.Key, cScanData.Value);
+                                            bRemoved = cLight.DeleteKey(cScanData.Root, cScanData.Key);
                                         }
 
                                         iRemoved++;
@@ -4135,7 +4133,7 @@ namespace JalnoFen.Tuneup.ViewModels
                                         if (bRemoved == false)
                                         {
                                             ModSecVal(cScanData.Root, cScanData.Key, cSecurity.eInheritenceFlags.Container_Inherit);
-                                            bRemoved = cLight.DeleteValue(cScanData.Root, cScanData.Key, cScanData.Value);
+                                            bRemoved = cLight.DeleteKey(cScanData.Root, cScanData.Key);
                                         }
 
                                         iRemoved++;

@@ -493,7 +493,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 ProcessAntiSpywarekScan = true;
                 if (Utility.GetOSVersion() == "Windows XP")
                 {
-                    returnObj.GetspywareList = center.GetAntiSpywareSoftwareInstalled();
+                    spyDetails = returnObj.GetspywareList = center.GetAntiSpywareSoftwareInstalled();
                 }
                 else
                 {

@@ -59,8 +59,7 @@ namespace JalnoFen.Tuneup.ViewModels
         private string _fireWallProtectionStatus;
         private string _fireWallRecommandation;
         /// <summary>
-        /// Only the Windows XP branch of the antispyware step fills returnObj; the report below
-        /// reads spyDetails.
+        /// Only the Windows XP branch of the antispyware step fills returnObj, and spyDetails with it.
         /// </summary>
         private SecurityAdvisorModel returnObj = new SecurityAdvisorModel();
         private List<SpyWareDetails> spyDetails = new List<SpyWareDetails>();
@@ -716,7 +715,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 // Compares against the exact string "Windows XP" returned by the shown helper.
                 if (Utility.GetOSVersion() == "Windows XP")
                 {
-                    returnObj.GetspywareList = center.GetAntiSpywareSoftwareInstalled();
+                    spyDetails = returnObj.GetspywareList = center.GetAntiSpywareSoftwareInstalled();
                 }
                 else
                 {

@@ -1,18 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Microsoft.Practices.ServiceLocation;
-using JalnoFen.Common.Constants;
-using JalnoFen.Common.Events;
-using JalnoFen.Common.UserControls;
 using JalnoFen.Logging;
 using JalnoFen.Tuneup.Common;
-using JalnoFen.Tuneup.Constants;
-using JalnoFen.Tuneup.CustomControl;
-using JalnoFen.Tuneup.EventAggregatorArgs;
-using JalnoFen.Tuneup.Events;
-using JalnoFen.Tuneup.Helpers;
-using JalnoFen.Tuneup.ViewModel;
 
 namespace JalnoFen.Tuneup.Views
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Controls;
 using JalnoFen.Common.ModuleTracking;
 using Microsoft.Practices.Prism.Regions;
 
@@ -18,7 +17,7 @@ namespace JalnoFen.Common.BaseClasses
         public static IFacebookShareInterface FacebookSharePopup { get; set; }
         public static IRegionManager AppRegionManager { get; set; }
         public static bool ModulePCOptimizerLoaded { get; set; }
-        public static UserControl ModulePCOptimizerView { get; set; }
+        public static object ModulePCOptimizerView { get; set; }
 
         /// <summary>
         /// Hands a finished action to the share popup, when the shell has set one: the module is

@@ -4,7 +4,7 @@ using System.IO;
 using System.Security;
 using System.ServiceProcess;
 using Microsoft.Win32;
-using JalnoFen.Tuneup.UserInterface.Views.InternetOptimizer;
+using MaxOptimizerNotification.Common.InternetOptimizer;
 
 using System.Threading;
 using JalnoFen.Tuneup.Models.InternetOptimizer;

@@ -36,6 +36,31 @@ namespace JalnoFen.Tuneup.Common.RegistryCleaner
         HistoryMenu,
         DeepMs,
         DeepSft,
-        Mru
+        Mru,
+        // What cRegScan reports, in the order of its categories (see its scan table).
+        SoftwareClassPaths,
+        InvalidBHO,
+        ToolbarEntries,
+        ContextMenuEntries,
+        MissingNSIEntries,
+        MissingSoftware,
+        MissingSoundEvent,
+        MissingType,
+        DocumentTypeEntries,
+        MissingFonts,
+        OldFonts,
+        BadHelpFiles,
+        BrokenSharedDLL,
+        BrokenStartupLocations,
+        UnwantedStartups,
+        BrokenInstallLocations,
+        IncorrectUninstallEntries,
+        VirtualDevicesCleanup,
+        DeviceUpperLowerFilters,
+        BrokenDeviceDrivers,
+        UserAssistEntries,
+        BrokenSoftware,
+        DeepScan,
+        InvalidMRUList
     }
 }

@@ -4,13 +4,10 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using JalnoFen.Common;
 using JalnoFen.Common.BaseClasses;
-using JalnoFen.Common.Data;
-using JalnoFen.Common.Threading;
 using JalnoFen.Metro;
 using JalnoFen.Metro.Controls;
 using Path = System.IO.Path;
-using JalnoFen.Common.Enums;
-using JalnoFen.Tuneup.Models.JunkHelper;
+using JalnoFen.Views;
 
 namespace JalnoFen.Tuneup.Views.OneClickPCOptimization
 {
@@ -22,7 +19,7 @@ namespace JalnoFen.Tuneup.Views.OneClickPCOptimization
             // Subtracts both side borders from 700, so a 1-pixel border gives a width of 698.
             Width = 700d - 2 * SystemParameters.BorderWidth;
             // Sized to 70% of the screen height, so 1080 gives 756.
-            Height = Common.BaseClasses.GlobalVariables.ScreenHeight * .7;
+            Height = GlobalVariables.ScreenHeight * .7;
         }
 
         #region Private Methods
