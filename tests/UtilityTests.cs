@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using JalnoFen.Common.BaseClasses;
 using JalnoFen.Common.Command;
 using JalnoFen.Common.Utility;
+using Microsoft.Practices.Prism.Regions;
 using Microsoft.Win32;
 using Xunit;
 
@@ -58,6 +60,18 @@ namespace JalnoFen.Tests
             Assert.Equal("abcdef...", CommonUtility.HandleProgressBarLength("abcdefghijklmnopqrst", 10));
             Assert.Equal("abcdefghij", CommonUtility.HandleProgressBarLength("abcdefghij", 10));
             Assert.Equal("1.5 KB", new CommonUtility().ConvertSize(1536, "KB").Replace(',', '.'));
+        }
+    
+        [Fact]
+        public void LoadModulePutsTheViewInTheRegionAndActivatesIt()
+        {
+            RegionManager regionManager = new RegionManager();
+            regionManager.Add(new Region("MainRegion"));
+            object view = new object();
+
+            CommonMethodBase.LoadModule(regionManager, "MainRegion", view, "JalnoFen.Tuneup.Views.PCOptimizerMainView");
+
+            Assert.Same(view, regionManager.Regions["MainRegion"].ActiveView);
         }
     }
 }

@@ -1521,12 +1521,11 @@ namespace JalnoFen.Tuneup.ViewModels
         {
             try
             {
-                 // The list is assigned back to its own property because the setter raises the
-                 // change unconditionally. That makes the popup rebind and show the new IsChecked
-                 // values on the same list instance.
+                 // A copy of the list is assigned back to its property, so the popup rebinds and
+                 // shows the new IsChecked values (the same instance would not refresh the grid).
                  List<InternetOptimizerModel> item = new List<InternetOptimizerModel>();
                 (lstCurrentPopupDetail).ForEach(x => { x.IsChecked = value; });
-                item = lstCurrentPopupDetail; lstCurrentPopupDetail = item;
+                item = lstCurrentPopupDetail.ToList(); lstCurrentPopupDetail = item;
             }
             catch (Exception exp)
             {
