@@ -93,33 +93,8 @@ namespace JalnoFen.Tuneup.Common.RegistryCleaner
             int cut = path.IndexOf('\\');
             ROOT_KEY root = (ROOT_KEY)Enum.Parse(typeof(ROOT_KEY), cut < 0 ? path : path.Substring(0, cut));
             string subKey = cut < 0 ? string.Empty : path.Substring(cut + 1);
-            try
-            {
-                using (RegistryKey key = cLightning.Hive((cLightning.ROOT_KEY)root).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.TakeOwnership | RegistryRights.ReadPermissions))
-                {
-                    if (key == null)
-                    {
-                        return false;
-                    }
-                    RegistrySecurity security = key.GetAccessControl(AccessControlSections.Owner);
-                    security.SetOwner(new NTAccount(UserName(EXTENDED_NAME_FORMAT.NameSamCompatible)));
-                    key.SetAccessControl(security);
-                    return true;
-                }
-            }
-            catch (SecurityException)
-            {
-                return false;
-            }
-            catch (UnauthorizedAccessException)
-            {
-                return false;
-            }
-            catch (PlatformNotSupportedException)
-            {
-                // Mono's emulated registry keeps no access lists.
-                return false;
-            }
+            return Rewrite(root, subKey, RegistryRights.TakeOwnership, AccessControlSections.Owner,
+                security => security.SetOwner(new NTAccount(UserName(EXTENDED_NAME_FORMAT.NameSamCompatible))));
         }
 
         /// <summary>
@@ -129,16 +104,25 @@ namespace JalnoFen.Tuneup.Common.RegistryCleaner
         {
             PropagationFlags propagation = ((int)flags & 4) != 0 ? PropagationFlags.NoPropagateInherit : PropagationFlags.None;
             RegistryAccessRule rule = new RegistryAccessRule(user, (RegistryRights)access, InheritanceFlags.ContainerInherit, propagation, (AccessControlType)type);
+            return Rewrite(root, subKey, RegistryRights.ChangePermissions, AccessControlSections.Access, security => security.AddAccessRule(rule));
+        }
+
+        /// <summary>
+        /// Reads one section of the key's security, changes it and writes it back. False when the
+        /// key is missing or the system refuses.
+        /// </summary>
+        private static bool Rewrite(ROOT_KEY root, string subKey, RegistryRights rights, AccessControlSections section, Action<RegistrySecurity> change)
+        {
             try
             {
-                using (RegistryKey key = cLightning.Hive((cLightning.ROOT_KEY)root).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ChangePermissions | RegistryRights.ReadPermissions))
+                using (RegistryKey key = cLightning.Hive((cLightning.ROOT_KEY)root).OpenSubKey(subKey, RegistryKeyPermissionCheck.ReadWriteSubTree, rights | RegistryRights.ReadPermissions))
                 {
                     if (key == null)
                     {
                         return false;
                     }
-                    RegistrySecurity security = key.GetAccessControl(AccessControlSections.Access);
-                    security.AddAccessRule(rule);
+                    RegistrySecurity security = key.GetAccessControl(section);
+                    change(security);
                     key.SetAccessControl(security);
                     return true;
                 }
