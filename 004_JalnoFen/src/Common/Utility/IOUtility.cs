@@ -6,12 +6,10 @@ namespace JalnoFen.Common.Utility
     public class IOUtility
     {
         /// <summary>
-        /// The file's lines; a missing file gives none.
+        /// The file's lines.
         /// </summary>
         public static string[] ReadFromFile(string path)
         {
-            if (!File.Exists(path))
-                return new string[0];
             return File.ReadAllLines(path);
         }
 
