@@ -51,7 +51,7 @@ namespace JalnoFen.Tests
         {
             Assert.Equal(new[] { new DateTime(2025, 12, 1), new DateTime(2026, 1, 1), new DateTime(2026, 2, 1) },
                 CommonUtility.monthsBetween(new DateTime(2025, 12, 15), new DateTime(2026, 2, 2)).ToArray());
-            Assert.Empty(CommonUtility.monthsBetween(new DateTime(2026, 3, 1), new DateTime(2026, 2, 28)));
+            Assert.Empty(CommonUtility.monthsBetween(new DateTime(2026, 12, 14), new DateTime(2026, 10, 1)));
         }
 
         [Fact]

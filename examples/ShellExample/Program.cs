@@ -2,6 +2,7 @@
 // module's assembly with MEF, hands it a module tracker, a view registry and a region manager
 // with "MainRegion", initializes it, and shows the region's active view in a window.
 using System;
+using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using System.Windows;
 using System.Windows.Controls;

@@ -687,7 +687,7 @@ namespace JalnoFen.Common.Utility
         /// </summary>
         public static IEnumerable<DateTime> monthsBetween(DateTime d0, DateTime d1)
         {
-            return Enumerable.Range(0, (d1.Year - d0.Year) * 12 + (d1.Month - d0.Month + 1))
+            return Enumerable.Range(0, Math.Max(0, (d1.Year - d0.Year) * 12 + (d1.Month - d0.Month + 1)))
                              .Select(m => new DateTime(d0.Year, d0.Month, 1).AddMonths(m));
         }
 
