@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using JalnoFen.Common.Utility;
 using JalnoFen.Logging;
+using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using Xunit;
 
 namespace JalnoFen.Tests
@@ -28,6 +29,10 @@ namespace JalnoFen.Tests
                 Assert.Contains("<Error><![CDATA[disk <full> & more]]></Error><LogID>" + id + "</LogID><ClientSubsCode>C051</ClientSubsCode>" +
                     "<Type>Error</Type><Details>Method Scan</Details><Module>Registry Cleaner</Module><StackTrace><![CDATA[", log);
                 Assert.Contains("HandleExceptionLogAppendsTheErrorToTheFileSetLogFilePathsNamed", log);
+
+                // A plain exception takes the handler's generic branch, whose entry has no LogID.
+                ExceptionPolicy.HandleException(new ArgumentException("plain"), "SL");
+                Assert.Contains("<Error><![CDATA[plain]]></Error><LogID /><ClientSubsCode />", File.ReadAllText(file));
             }
             finally
             {

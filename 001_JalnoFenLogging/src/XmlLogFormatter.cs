@@ -79,9 +79,9 @@ namespace JalnoFen.Logging
                     writer.WriteCData(log.Message);
                     writer.WriteEndElement();
 
-                    // The unboxing cast assumes LogID is a Guid; any other non-null value throws
-                    // InvalidCastException here.
-                    if (log.ExtendedProperties["LogID"] != null && (Guid)log.ExtendedProperties["LogID"] != Guid.Empty)
+                    // A key that the entry lacks is written empty. The unboxing cast assumes LogID is
+                    // a Guid; any other non-null value throws InvalidCastException here.
+                    if (log.ExtendedProperties.ContainsKey("LogID") && log.ExtendedProperties["LogID"] != null && (Guid)log.ExtendedProperties["LogID"] != Guid.Empty)
                     {
                         writer.WriteElementString("LogID", ((Guid)log.ExtendedProperties["LogID"]).ToString());
                     }
@@ -91,7 +91,7 @@ namespace JalnoFen.Logging
                         // the same fixed shape.
                         writer.WriteElementString("LogID", "");
                     }
-                    if (log.ExtendedProperties["ClientSubsCode"] != null)
+                    if (log.ExtendedProperties.ContainsKey("ClientSubsCode") && log.ExtendedProperties["ClientSubsCode"] != null)
                     {
                         writer.WriteElementString("ClientSubsCode", (string)log.ExtendedProperties["ClientSubsCode"]);
                     }
@@ -99,7 +99,7 @@ namespace JalnoFen.Logging
                     {
                         writer.WriteElementString("ClientSubsCode", "");
                     }
-                    if (log.ExtendedProperties["Type"] != null)
+                    if (log.ExtendedProperties.ContainsKey("Type") && log.ExtendedProperties["Type"] != null)
                     {
                         writer.WriteElementString("Type", (string)log.ExtendedProperties["Type"]);
                     }
@@ -107,7 +107,7 @@ namespace JalnoFen.Logging
                     {
                         writer.WriteElementString("Type", "");
                     }
-                    if (log.ExtendedProperties["Details"] != null)
+                    if (log.ExtendedProperties.ContainsKey("Details") && log.ExtendedProperties["Details"] != null)
                     {
                         writer.WriteElementString("Details", (string)log.ExtendedProperties["Details"]);
                     }
@@ -116,7 +116,7 @@ namespace JalnoFen.Logging
                         writer.WriteElementString("Details", "");
                     }
 
-                    if (log.ExtendedProperties["Module"] != null)
+                    if (log.ExtendedProperties.ContainsKey("Module") && log.ExtendedProperties["Module"] != null)
                     {
                         writer.WriteElementString("Module", (string)log.ExtendedProperties["Module"]);
                     }
@@ -125,7 +125,7 @@ namespace JalnoFen.Logging
                         writer.WriteElementString("Module", "");
                     }
                     writer.WriteStartElement("StackTrace");
-                    if (log.ExtendedProperties["StackTrace"] != null)
+                    if (log.ExtendedProperties.ContainsKey("StackTrace") && log.ExtendedProperties["StackTrace"] != null)
                     {
                         writer.WriteCData((string)log.ExtendedProperties["StackTrace"]);
                     }
