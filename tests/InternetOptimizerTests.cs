@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using JalnoFen.Common.Utility;
 using JalnoFen.Tuneup.Common.InternetOptimizer;
 using JalnoFen.Tuneup.Models.InternetOptimizer;
+using MaxOptimizerNotification.Common.InternetOptimizer;
 using Microsoft.Win32;
 using Xunit;
 
@@ -92,6 +95,13 @@ namespace JalnoFen.Tests
 
             Assert.Equal(new[] { "DNSCaching" }, found.Keys);
             Assert.Equal(new[] { "DNS" }, statuses);
+        }
+
+        [Fact]
+        public void LaunchCommandLineAppReturnsWhenTheToolPrintsMoreThanAPipeHolds()
+        {
+            Assert.True(Task.Run(() => InternetOptimizerFunctions.LaunchCommandLineApp("seq", "200000")).Wait(TimeSpan.FromSeconds(30)));
+            Assert.True(Task.Run(() => CommonUtility.LaunchCommandLineApp("seq", "200000")).Wait(TimeSpan.FromSeconds(30)));
         }
     }
 }

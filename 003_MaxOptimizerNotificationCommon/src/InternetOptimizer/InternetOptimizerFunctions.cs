@@ -89,7 +89,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             ProcessInfo.CreateNoWindow = true;
             ProcessInfo.UseShellExecute = false;
             ProcessInfo.FileName = pro;
-            // Output is redirected and never read, so nothing the tool prints reaches a console.
+            // Output is redirected, so nothing the tool prints reaches a console.
             ProcessInfo.RedirectStandardOutput = true;
             ProcessInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             ProcessInfo.Arguments = arg;
@@ -98,6 +98,8 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
                 using (Process Process = Process.Start(ProcessInfo))
                 {
                     Process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
+                    // The output is read to its end first, so the tool never blocks on a full pipe.
+                    Process.StandardOutput.ReadToEnd();
                     // This blocks the calling thread until the tool exits. Start failures such as
                     // a missing file are swallowed, so the caller cannot tell a failed launch from
                     // a finished one.
@@ -191,28 +193,28 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             switch (regkeyroot)
             {
                 case RegKeyRoot.Root:
-                    regkey = Registry.ClassesRoot.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.ClassesRoot.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.CurrentUser:
-                    regkey = Registry.CurrentUser.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.CurrentUser.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.CurrentConfig:
-                    regkey = Registry.CurrentConfig.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.CurrentConfig.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.LocalMachine:
-                    regkey = Registry.LocalMachine.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.LocalMachine.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.Users:
-                    regkey = Registry.Users.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.Users.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 default:
@@ -232,23 +234,23 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             switch (regkeyroot)
             {
                 case RegKeyRoot.CurrentUser:
-                    regkey = Registry.CurrentUser.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.CurrentUser.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.CurrentConfig:
-                    regkey = Registry.CurrentConfig.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.CurrentConfig.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.LocalMachine:
-                    regkey = Registry.LocalMachine.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.LocalMachine.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 case RegKeyRoot.Users:
-                    regkey = Registry.Users.CreateSubKey(RegKey);
-                    regkey.SetValue(SubKey, RegValue, regValKind);
+                    using (regkey = Registry.Users.CreateSubKey(RegKey))
+                        regkey.SetValue(SubKey, RegValue, regValKind);
                     return;
 
                 default:
@@ -280,6 +282,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             if (regkey != null)
             {
                 var SubKeyVal = regkey.GetValue(SubKeyName);
+                regkey.Close();
                 if (SubKeyVal != null)
                 {
                     actualVal = SubKeyVal.ToString();
@@ -318,6 +321,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             if (regkey != null)
             {
                 var SubKeyVal = regkey.GetValue(SubKeyName);
+                regkey.Close();
                 if (SubKeyVal != null)
                 {
                     actualVal = SubKeyVal.ToString();

@@ -495,8 +495,7 @@ namespace JalnoFen.Common.Utility
 
         /// <summary>
         /// Starts the program with no window and waits for it to exit. Standard output is
-        /// redirected but never read, so a program that writes a lot can block on a full pipe and
-        /// never exit.
+        /// redirected and read to its end.
         /// </summary>
         public static void LaunchCommandLineApp(string pro, string arg)
         {
@@ -522,6 +521,9 @@ namespace JalnoFen.Common.Utility
                 {
                     // set the window puch to hidden after process initiated, can be set before also
                     exeProcess.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
+                    // Reading all output before WaitForExit keeps the redirected pipe from filling
+                    // up and blocking the child process.
+                    exeProcess.StandardOutput.ReadToEnd();
                     // Wait untill process exit
                     exeProcess.WaitForExit();
                 }
