@@ -39,10 +39,10 @@ namespace JalnoFen.Tests
             RegistryUtility.UpdateRegistryKey(key, "Ignored", new[] { "a" }, RegKeyRoot.Root, RegistryValueKind.MultiString);
             Assert.Null(Registry.CurrentUser.OpenSubKey(key).GetValue("Ignored"));
 
-            Registry.CurrentUser.CreateSubKey(key + @"\Child\Child");
+            Registry.CurrentUser.CreateSubKey(key + @"\Child");
             using (RegistryKey parent = Registry.CurrentUser.OpenSubKey(key, true))
                 RegistryUtility.DeleteRegistryKey(parent, "Child");
-            Assert.Empty(Registry.CurrentUser.OpenSubKey(key + @"\Child").GetSubKeyNames());
+            Assert.Null(Registry.CurrentUser.OpenSubKey(key + @"\Child"));
         }
 
         [Fact]

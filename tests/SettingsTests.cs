@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -88,6 +89,11 @@ namespace JalnoFen.Tests
             Assert.Equal(new[] { "anna", "ben" }, events.Select(e => e.Uname).OrderBy(u => u));
             Assert.Equal("blocked site", events.Single(e => e.Uname == "anna").Content);
             Assert.Equal(DateTime.Now.ToString("dd/MMM/yyyy"), events[0].Datetime.Substring(0, 11));
+            string december = new DateTime(2026, 12, 20, 9, 0, 0).ToString("dd/MMM/yyyy HH:mm:ss");
+            string january = new DateTime(2027, 1, 5, 21, 0, 0).ToString("dd/MMM/yyyy HH:mm:ss");
+            File.WriteAllText(file, "dec^x^" + december + Environment.NewLine + "jan^y^" + january + Environment.NewLine);
+            Assert.Equal(new[] { "jan", "dec" }, CommonUtility.ReadEventLog(file).Select(e => e.Uname));
+            Assert.Equal("14-Dec-2026 14:05", new DateTime(2026, 12, 14, 14, 5, 0).ToString(CommonNames.DATETIMEFORMAT, CultureInfo.InvariantCulture));
 
             string spamFile = Path.Combine(folder, "spam.txt");
             IOUtility.WriteTotFile(spamFile, new StringBuilder("Offer^a@b.com^Blacklisted^01/Jan/2026 10:00:00"));

@@ -47,6 +47,14 @@ namespace JalnoFen.Tests
         }
 
         [Fact]
+        public void SetFireWallStatusIsFalseWhenTheUtilityCannotStart()
+        {
+            Assert.False(AVUtility.SetFireWallStatus(1));
+            Assert.False(CommonUtility.SetFireWallStatus(1));
+            Assert.True(AVUtility.LaunchCommandLineApp("true", ""));
+        }
+
+        [Fact]
         public void MonthsBetweenGivesTheFirstOfEachMonth()
         {
             Assert.Equal(new[] { new DateTime(2025, 12, 1), new DateTime(2026, 1, 1), new DateTime(2026, 2, 1) },

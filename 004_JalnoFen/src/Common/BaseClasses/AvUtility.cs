@@ -61,7 +61,7 @@ namespace JalnoFen.Common.BaseClasses
             return Assembly.GetExecutingAssembly().Location;
         }
 
-        public static void LaunchCommandLineApp(string pro, string arg)
+        public static bool LaunchCommandLineApp(string pro, string arg)
         {
             // Create the ProcessInfo object
             ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -90,11 +90,14 @@ namespace JalnoFen.Common.BaseClasses
                     // Wait untill process exit
                     exeProcess.WaitForExit();
                 }
+                return true;
             }
             catch (Exception) { }
+            // A start failure, such as a missing executable, gives false.
+            return false;
         }
 
-        public static void LaunchCommandLineAppXP(string pro, string arg)
+        public static bool LaunchCommandLineAppXP(string pro, string arg)
         {
             ProcessStartInfo startInfo = new ProcessStartInfo();
             startInfo.CreateNoWindow = false;
@@ -110,15 +113,17 @@ namespace JalnoFen.Common.BaseClasses
                 {
                     exeProcess.WaitForExit();
                 }
+                return true;
             }
             catch (Exception) { }
+            return false;
         }
 
-        public static void SetFireWallStatus(int Status)
+        public static bool SetFireWallStatus(int Status)
         {
             string Path = "\"" + CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
             string param = @" -s """ + Status + @"""";
-            LaunchCommandLineApp(Path, param);
+            return LaunchCommandLineApp(Path, param);
         }
     }
 }

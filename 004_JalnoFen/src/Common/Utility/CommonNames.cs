@@ -42,10 +42,9 @@ namespace JalnoFen.Common.Utility
         public const string AVPATH = "AV";
         public const string SPAMPATH = "SPAM";
         /// <summary>
-        /// hh is the 12-hour clock and the format has no AM/PM marker. A time of 14:05 prints as
-        /// 02:05, the same as 02:05 in the morning.
+        /// HH is the 24-hour clock: a time of 14:05 prints as 14:05.
         /// </summary>
-        public const string DATETIMEFORMAT = "dd-MMM-yyyy hh:mm";
+        public const string DATETIMEFORMAT = "dd-MMM-yyyy HH:mm";
         public const string DefaultSpamFolder = "Select Folder";
         public const string EmailWaterMark = "email@domain.com";
         public const string DomainWaterMark = "domain.com";

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -331,9 +332,8 @@ namespace JalnoFen.Common.Utility
                         EventLog.Add(ParentalEventLog);
                     }
                 }
-                // Dates are strings, so sorting is by text and not by time; with the "dd/MMM/yyyy"
-                // format written by WriteEvents, the day sorts first.
-                EventLog = EventLog.OrderByDescending(s => s.Datetime).ToList();
+                // The dates are read in the format that WriteEvents writes, so the newest comes first.
+                EventLog = EventLog.OrderByDescending(s => DateTime.ParseExact(s.Datetime, "dd/MMM/yyyy HH:mm:ss", CultureInfo.CurrentCulture)).ToList();
             }
             catch (Exception) { }
             return EventLog;
@@ -482,7 +482,7 @@ namespace JalnoFen.Common.Utility
             {
                 using (System.IO.FileStream fs = System.IO.File.Create(currentPath))
                 {
-                    string param = CommonUtility.CurrentDirectory() + @"\" + vPath + " " + "/q";
+                    string param = "\"" + CommonUtility.CurrentDirectory() + @"\" + vPath + "\"" + " " + "/q";
                     CommonUtility.LaunchCommandLineApp("CMD.exe", "/C " + param);
                 }
             }
@@ -497,7 +497,7 @@ namespace JalnoFen.Common.Utility
         /// Starts the program with no window and waits for it to exit. Standard output is
         /// redirected and read to its end.
         /// </summary>
-        public static void LaunchCommandLineApp(string pro, string arg)
+        public static bool LaunchCommandLineApp(string pro, string arg)
         {
             // Create the ProcessInfo object
             ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -513,7 +513,7 @@ namespace JalnoFen.Common.Utility
             // cmd.exe /C dir - / means switch so which means perform the operation inside the quotes and exit cmd appl
             startInfo.Arguments = arg;
 
-            // Start failures, such as a missing executable, are silently ignored.
+            // A start failure, such as a missing executable, gives false.
             try
             {
                 // Create a new process
@@ -527,8 +527,10 @@ namespace JalnoFen.Common.Utility
                     // Wait untill process exit
                     exeProcess.WaitForExit();
                 }
+                return true;
             }
             catch (Exception) { }
+            return false;
         }
 
         /// <summary>
@@ -565,9 +567,7 @@ namespace JalnoFen.Common.Utility
             string Text = string.Empty;
 
             StringBuilder builder = new StringBuilder();
-            // "hh" is the 12-hour clock with no AM/PM marker, so morning and evening times look
-            // the same.
-            builder.Append(UserAccount).Append("^").Append(Content).Append("^").Append(DateTime.Now.ToString("dd/MMM/yyyy hh:mm:ss"));
+            builder.Append(UserAccount).Append("^").Append(Content).Append("^").Append(DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"));
 
             try
             {
@@ -694,13 +694,14 @@ namespace JalnoFen.Common.Utility
         }
 
         /// <summary>
-        /// Runs FWUtility.exe with "-s" and the quoted status, and waits for it to exit.
+        /// Runs FWUtility.exe with "-s" and the quoted status, and waits for it to exit; false when
+        /// it could not be started.
         /// </summary>
-        public static void SetFireWallStatus(int Status)
+        public static bool SetFireWallStatus(int Status)
         {
             string Path = "\"" + CommonUtility.CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
             string param = @" -s """ + Status + @"""";
-            CommonUtility.LaunchCommandLineApp(Path, param);
+            return CommonUtility.LaunchCommandLineApp(Path, param);
         }
 
         public static bool IsFirewallInitialized

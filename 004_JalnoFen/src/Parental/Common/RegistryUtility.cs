@@ -8,13 +8,13 @@ namespace JalnoFen.Parental.Common
     {
         public static void DeleteRegistryKey(RegistryKey key, String KeyName)
         {
-            // KeyName is opened under key, and then a child with the same name is deleted from
-            // inside it. Passing false means no exception is thrown when that child is absent.
+            // KeyName is opened under key, and then deleted from key. Passing false means no
+            // exception is thrown when it is absent.
             using (RegistryKey regKey = key.OpenSubKey(KeyName, true))
             {
                 if (regKey != null)
                 {
-                    regKey.DeleteSubKey(KeyName, false);
+                    key.DeleteSubKey(KeyName, false);
                 }
             }
         }
@@ -29,24 +29,24 @@ namespace JalnoFen.Parental.Common
             switch (regkeyroot)
             {
                 case RegKeyRoot.Root:
-                    TestKey = Registry.ClassesRoot.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.ClassesRoot.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.CurrentUser:
-                    TestKey = Registry.CurrentUser.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.CurrentUser.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.CurrentConfig:
-                    TestKey = Registry.CurrentConfig.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.CurrentConfig.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.LocalMachine:
-                    TestKey = Registry.LocalMachine.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.LocalMachine.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.Users:
-                    TestKey = Registry.Users.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.Users.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
             }
         }
@@ -61,20 +61,20 @@ namespace JalnoFen.Parental.Common
             switch (regkeyroot)
             {
                 case RegKeyRoot.CurrentUser:
-                    TestKey = Registry.CurrentUser.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.CurrentUser.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.CurrentConfig:
-                    TestKey = Registry.CurrentConfig.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.CurrentConfig.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.LocalMachine:
-                    TestKey = Registry.LocalMachine.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.LocalMachine.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
                 case RegKeyRoot.Users:
-                    TestKey = Registry.Users.CreateSubKey(RegKey);
-                    TestKey.SetValue(SubKey, RegValue, regValKind);
+                    using (TestKey = Registry.Users.CreateSubKey(RegKey))
+                        TestKey.SetValue(SubKey, RegValue, regValKind);
                     break;
             }
         }
@@ -101,6 +101,7 @@ namespace JalnoFen.Parental.Common
             if (TestKey != null )
             {
                 var b = TestKey.GetValue(SubKeyName);
+                TestKey.Close();
                 if (b != null)
                 {
                     actualVal = b.ToString();
@@ -132,6 +133,7 @@ namespace JalnoFen.Parental.Common
             if (TestKey != null)
             {
                 var b = TestKey.GetValue(SubKeyName);
+                TestKey.Close();
                 if (b != null)
                 {
                     actualVal = b.ToString();
@@ -163,7 +165,10 @@ namespace JalnoFen.Parental.Common
 
             }
             if (TestKey != null)
+            {
+                TestKey.Close();
                 return true;
+            }
             return false;
         }
     }
