@@ -1684,8 +1684,8 @@ namespace JalnoFen.Tuneup.ViewModels
         {
             try
             {
-                // Custom selection is locked while the scan runs. It is only re-enabled on the
-                // normal path, because the catch below does not restore it.
+                // Custom selection is locked while the scan runs. It is re-enabled at the end of
+                // the normal path, or by the completion handler when the scan throws.
                 BtnCustomScanEnabled = false;
                 // The check runs before any work starts. A Stop issued right after Scan Now
                 // therefore skips the scan entirely.
@@ -1791,13 +1791,15 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
 
                 }
-                // This line is not reached if the scan throws, so BtnCustomScanEnabled then stays
-                // false until another action sets it.
+                // This line is not reached if the scan throws; the completion handler then sets
+                // BtnCustomScanEnabled.
                 BtnCustomScanEnabled = true;
             }
             catch (Exception exp)
             {
                 HandleException.HandleExceptionLog(System.Guid.NewGuid(), CommonUtility.GetSubscriptionCode(), LoggingType.Error, "Method : InternetBackgroundWorker_DoWork", "Internet Analyzer", exp);
+                // The completion handler gets the error in e.Error.
+                throw;
             }
         }
 
@@ -1809,6 +1811,16 @@ namespace JalnoFen.Tuneup.ViewModels
         /// <param name="e"></param>
         private void InternetBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A scan that threw, and was not stopped, shows that it failed, not an empty result,
+            // and custom scan is offered again.
+            if (e.Error != null && !bllObj.ProcessCancel)
+            {
+                IntitialStageButtonsHandler(true);
+                ClearPreviousValues();
+                BackVisibility = ProgressVisibility = BtnCustomScanEnabled = true;
+                CurrentlyScanningLabel = "Analyze process failed!!!"; CurrentlyScanning = string.Empty;
+                return;
+            }
             RunWorkCompletedFunction();
         }
         private void RunWorkCompletedFunction()
@@ -1940,6 +1952,8 @@ namespace JalnoFen.Tuneup.ViewModels
             catch (Exception exp)
             {
                 HandleException.HandleExceptionLog(System.Guid.NewGuid(), CommonUtility.GetSubscriptionCode(), LoggingType.Error, "Method : InternetBackgroundWorkerFix_DoWork", "Internet Analyzer", exp);
+                // The completion handler gets the error in e.Error.
+                throw;
             }
         }
 
@@ -1953,7 +1967,13 @@ namespace JalnoFen.Tuneup.ViewModels
                 BrowserProgress = DNSProgress = TCPProgress = MTUProgress = TrafficProgress = DelayProgress = false;
                 // ScanCompleted is cleared so the scan result state and the fix result state are
                 // never shown together.
-                FixingCompleted = true; ScanCompleted = false; BtnCustomScanEnabled = BtnScanNowEnabled = true;
+                FixingCompleted = e.Error == null; ScanCompleted = false; BtnCustomScanEnabled = BtnScanNowEnabled = true;
+                // A fix that threw shows no fixed state and posts nothing; Fix All is offered again.
+                if (!FixingCompleted)
+                {
+                    CurrentProcess = "Optimizing failed!!!"; BtnFixAllEnabled = true;
+                    return;
+                }
                 // In a custom run, completion follows the checked areas. In a full run, it follows
                 // the areas that had problems, so areas with no problems show no fix-completed
                 // state.

@@ -435,26 +435,27 @@ namespace JalnoFen.Tuneup.ViewModels
                 // there.
                 ProcessAntiviruskScan = true;
                 bool isVirusAvailalbe = Utility.GetAntivirusInstalled();
-                // When no antivirus is found, the name and update fields are left untouched. Their
-                // getters then fall back to the "not installed" texts, but only if they are still
-                // null or empty.
+                // When no antivirus is found, the name and update fields are cleared. Their
+                // getters then fall back to the "not installed" texts.
                 if (isVirusAvailalbe == true)
                 {
                     objAntiVirusDetail= Utility.GetAntivirusDetails();
                     GetAntiVirusName = "Name: " + objAntiVirusDetail.AvDisplayName;
+                    // The protection text comes from the product state, the update text from
+                    // AvProductUptoDate.
                     GetProtectionStatus = objAntiVirusDetail.AvProductState;
-                    // Both the protection and update texts come from AvProductUptoDate alone. The
-                    // product state assigned just above is always overwritten.
                     if (objAntiVirusDetail.AvProductUptoDate == true)
                     {
                         GetUpDateStatus = "Updated Status:  Updated";
-                        GetProtectionStatus = "Protection Status: Enable";
                     }
                     else
                     {
                         GetUpDateStatus = "Updated Status: Not Updated";
-                        GetProtectionStatus = "Protection Status: Disable";
                     }
+                }
+                else
+                {
+                    GetAntiVirusName = GetUpDateStatus = GetProtectionStatus = null;
                 }
             }
             catch (Exception ex)
@@ -531,8 +532,10 @@ namespace JalnoFen.Tuneup.ViewModels
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                HandleException.HandleExceptionLog(Guid.NewGuid(), CommonUtility.GetSubscriptionCode(),
+                    LoggingType.FILE, "System Security Advisor => AntiSpywareBackgroundWorkerScan_DoWork", "Security Advisor", ex);
             }
             // The one-second pause keeps the progress indicator visible even when the lookup
             // returns at once. It runs even if the lookup throws.
@@ -591,11 +594,14 @@ namespace JalnoFen.Tuneup.ViewModels
                 else
                 {
                     FireWallName = "Name:  Not Found";
+                    FireWallProtectionStatus = "Protection Status: None";
                     FireWallRecommandation = "Recommendation: Please install firewall for better security";
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                HandleException.HandleExceptionLog(Guid.NewGuid(), CommonUtility.GetSubscriptionCode(),
+                    LoggingType.FILE, "System Security Advisor => FireWallBackgroundWorkerScan_DoWork", "Security Advisor", ex);
             }
             // The same one-second minimum display time as the antispyware step.
             Thread.Sleep(1000);

@@ -532,15 +532,14 @@ namespace JalnoFen.Tuneup.ViewModels
         {
             try
             {
-                // TickCount is milliseconds since the system started, held in an int. Integer
-                // division truncates, so 5,400,000 ms gives 90 and 119,999 ms gives 1.
-                int now = Environment.TickCount;
-                int mmn = (now / 1000 / 60);
+                // TickCount is milliseconds since the system started; read unsigned, it counts on
+                // past 24.9 days to 49.7. Integer division truncates, so 5,400,000 ms gives 90 and
+                // 119,999 ms gives 1.
+                uint now = (uint)Environment.TickCount;
+                uint mmn = (now / 1000 / 60);
                 OSOpened = "OS Opened From: " + mmn.ToString() + "  Minute(s)";
                 OSVersion = "OS-Version: " + Environment.OSVersion.ToString();
-                // Environment.Version is the CLR version of this process, not a Windows build
-                // number.
-                OSVersionNumber = "OS-Version Number: " + Environment.Version.ToString();
+                OSVersionNumber = "OS-Version Number: " + Environment.OSVersion.Version.ToString();
                 UserName = "User Name: " + Environment.UserName;
                 UserDomainName = "User Domain Name: " + Environment.UserDomainName;
             }
@@ -592,6 +591,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 // previous value.
                 localMachine = localMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0");
                 CPUName = "CPU: " + (string)localMachine.GetValue("ProcessorNameString");
+                localMachine.Close();
             }
             catch (Exception ex)
             {
@@ -649,8 +649,8 @@ namespace JalnoFen.Tuneup.ViewModels
         private BackgroundWorker AntivirusBackgroundWorkerScan;
         Security center = new Security();
         /// <summary>
-        /// Visible results change only when an antivirus is detected. Otherwise the name and
-        /// update-status getters fall back to their default texts.
+        /// When no antivirus is detected, the texts are cleared and the name and update-status
+        /// getters fall back to their default texts.
         /// </summary>
         private void AntivirusBackgroundWorkerScan_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -675,6 +675,10 @@ namespace JalnoFen.Tuneup.ViewModels
                         GetUpDateStatus = "Updated Status: Not Updated";
                         GetProtectionStatus = "Protection Status: Disable";
                     }
+                }
+                else
+                {
+                    GetAntiVirusName = GetUpDateStatus = GetProtectionStatus = null;
                 }
 
             }
@@ -751,8 +755,13 @@ namespace JalnoFen.Tuneup.ViewModels
             }
             catch (Exception ex)
             {
+                HandleException.HandleExceptionLog(Guid.NewGuid(),
+                CommonUtility.GetSubscriptionCode(),
+                LoggingType.Exception,
+                "System Security Advisor => AntiSpywareBackgroundWorkerScan_DoWork",
+                "Security Advisor", ex);
             }
-            // Any exception here is swallowed. The step still completes, and the scan chain
+            // Any exception here is logged. The step still completes, and the scan chain
             // continues to the firewall step.
             Thread.Sleep(1000);
         }
@@ -782,8 +791,8 @@ namespace JalnoFen.Tuneup.ViewModels
             try
             {
                 ProcesFireWallScan = true;
-                // If this call throws, the fields keep the values from the previous scan, because
-                // the catch below is empty.
+                // If this call throws, the catch below logs it and the fields keep the values from
+                // the previous scan.
                 fireWallDeatils = center.GetInstalledFireWallDetails();
                 if (fireWallDeatils.Count > 0)
                 {
@@ -808,14 +817,18 @@ namespace JalnoFen.Tuneup.ViewModels
                 }
                 else
                 {
-                    // With no firewall found, FireWallProtectionStatus is not assigned here, so it
-                    // keeps whatever text an earlier scan set.
                     FireWallName = "Name:  Not Found";
+                    FireWallProtectionStatus = "Protection Status: None";
                     FireWallRecommandation = "Recommendation: Please install firewall for better security";
                 }
             }
             catch (Exception ex)
             {
+                HandleException.HandleExceptionLog(Guid.NewGuid(),
+                CommonUtility.GetSubscriptionCode(),
+                LoggingType.Exception,
+                "System Security Advisor => FireWallBackgroundWorkerScan_DoWork",
+                "Security Advisor", ex);
             }
             Thread.Sleep(1000);
         }

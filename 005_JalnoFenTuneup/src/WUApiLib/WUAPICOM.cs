@@ -18,6 +18,11 @@ namespace WUApiLib
     public interface IUpdateSearcher
     {
         /// <summary>
+        /// Keeps Search in its own vtable slot: the twelve members before it are not declared here.
+        /// </summary>
+        void _VtblGap1_12();
+
+        /// <summary>
         /// The dispatch ID is fixed by the COM interface and must not change.
         /// </summary>
         [DispId(0x6002000c)]

@@ -31,8 +31,8 @@ namespace JalnoFen.Tuneup.Views.OneClickPCOptimization
 
         private void Click_TochckUncheck(object sender, RoutedEventArgs e)
         {
-            // Assumes the clicked row is the selected row and holds a JunkMetaData item.
-            JunkMetaData _s1 = (JunkMetaData)dataGrid1.SelectedValue;
+            // The clicked checkbox's row holds its JunkMetaData item, whichever row is selected.
+            JunkMetaData _s1 = (JunkMetaData)((FrameworkElement)sender).DataContext;
             // Flips the item's Checked flag to match the checkbox click.
             if (_s1.Checked)
             {
