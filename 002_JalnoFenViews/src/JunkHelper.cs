@@ -175,7 +175,8 @@ namespace JalnoFen.Views
                 if (CommonUtility.GetOSVersion() == "Windows 7" || CommonUtility.GetOSVersion() == "Windows Vista")
                 {
                     // On the AppData layout the bin is $Recycle.Bin on the system drive, otherwise
-                    // Recycler. The listing includes every user's subfolder that can be read.
+                    // Recycler. The listing includes every user's subfolder that can be read;
+                    // another user's folder that is denied is skipped.
                     filepathRecycle = (Environment.GetEnvironmentVariable("Systemdrive")) + "\\$Recycle.Bin";
                 }
                 else
@@ -185,8 +186,13 @@ namespace JalnoFen.Views
                 DirectoryInfo objRcycleInfo = new DirectoryInfo(filepathRecycle);
                 if (objRcycleInfo.Exists)
                 {
-                    FileInfo[] objRecyleFileInfo = objRcycleInfo.GetFiles("*.*", SearchOption.AllDirectories);
+                    FileInfo[] objRecyleFileInfo = objRcycleInfo.GetFiles("*.*", SearchOption.TopDirectoryOnly);
                     IterateFileInfo(objRecyleFileInfo);
+                    foreach (DirectoryInfo userBin in objRcycleInfo.GetDirectories())
+                    {
+                        try { IterateFileInfo(userBin.GetFiles("*.*", SearchOption.AllDirectories)); }
+                        catch (UnauthorizedAccessException) { }
+                    }
                     CurrentPath(filepathRecycle);
                     Thread.Sleep(threadsleepcounter);
                 }
@@ -526,6 +532,7 @@ namespace JalnoFen.Views
             // IOStatusChange is raised outside any try block, so it must have a subscriber or
             // DeleteJunkItems throws before deleting anything.
             IOStatusChange("FixStart");
+            bool deleted = true;
             // Three 1600 ms pauses add 4.8 seconds to every delete, on top of the deletions
             // themselves.
             Thread.Sleep(timeertime);
@@ -534,34 +541,36 @@ namespace JalnoFen.Views
                 // Only entries still checked are deleted. IterateFileInfo marks every entry
                 // checked, so everything is selected unless the user clears it.
                 if (jmetatdata.Checked)
-                    DeleteFile(jmetatdata.FileLocation);
+                    deleted &= DeleteFile(jmetatdata.FileLocation);
             }
             Thread.Sleep(timeertime);
             IOStatusChange("FixEnd");
             Thread.Sleep(timeertime);
-            // The result is always true. DeleteFile swallows its own failures, so a locked or
-            // read-only file is left in place.
-            return true;
+            // False when a file could not be deleted, such as a locked or read-only one; it is
+            // left in place and the other files are still deleted.
+            return deleted;
 
         }
 
         /// <summary>
-        /// Deletes the file present in the specified path
+        /// Deletes the file present in the specified path; false when the delete failed
         /// </summary>
         /// <param name="strFileName">File path location</param>
-        private static void DeleteFile(string strFileName)
+        private static bool DeleteFile(string strFileName)
         {
             try
             {
-                // Entries removed since the scan are skipped here, and any error from Delete is
-                // swallowed so the loop continues with the next entry.
+                // Entries removed since the scan are skipped here, and an error from Delete gives
+                // false so the loop continues with the next entry.
                 if (File.Exists(strFileName))
                 {
                     File.Delete(strFileName);
                 }
+                return true;
             }
             catch
             {
+                return false;
             }
         }
         #endregion
