@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Input;
+using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using JalnoFen.Common.BaseClasses;
 using JalnoFen.Common.Command;
@@ -582,9 +583,8 @@ namespace JalnoFen.Tuneup.ViewModels
                 SystemMonitorSize = "Monitor Size: " + SystemInformation.PrimaryMonitorSize.ToString();
                 SystemDirectory = "System Directory: " + Environment.SystemDirectory;
                 MachineName = "Machine Name: " + Environment.MachineName;
-                // WorkingSet is this process's physical memory, in bytes, shown without unit
-                // conversion.
-                Memory = "Memory: " + Environment.WorkingSet.ToString();
+                // The machine's physical memory, in GB.
+                Memory = "Memory: " + new CommonUtility().ConvertSize(new ComputerInfo().TotalPhysicalMemory, "GB");
                 RegistryKey localMachine = Registry.LocalMachine;
                 // Reads the name of the first processor entry from HKLM. If OpenSubKey returns
                 // null, the next line throws, the empty catch absorbs it, and CPUName keeps its
@@ -662,18 +662,16 @@ namespace JalnoFen.Tuneup.ViewModels
                 {
                     objAntiVirusDetail = Utility.GetAntivirusDetails();
                     GetAntiVirusName = "Name: " + objAntiVirusDetail.AvDisplayName;
+                    // The protection text comes from the product state, the update text from
+                    // AvProductUptoDate.
                     GetProtectionStatus = objAntiVirusDetail.AvProductState;
-                    // Protection status is derived from the up-to-date flag and replaces the
-                    // AvProductState value assigned just above.
                     if (objAntiVirusDetail.AvProductUptoDate)
                     {
                         GetUpDateStatus = "Updated Status:  Updated";
-                        GetProtectionStatus = "Protection Status: Enable";
                     }
                     else
                     {
                         GetUpDateStatus = "Updated Status: Not Updated";
-                        GetProtectionStatus = "Protection Status: Disable";
                     }
                 }
                 else
