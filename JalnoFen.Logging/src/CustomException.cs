@@ -35,14 +35,14 @@ namespace JalnoFen.Logging
 		/// Passes nothing to the base constructor, so Message is the default text and the base
 		/// InnerException stays null; the cause is held only in m_innerException.
 		/// </summary>
-		public CustomException(System.Guid m_patchMessageId, string m_clientSubsCode, string m_type, string m_details, string m_module, Exception inner_exception)
+		public CustomException(System.Guid patchMessageId, string clientSubsCode, string type, string details, string module, Exception innerException)
 		{			
-			m_innerException = inner_exception;			
-			this.m_clientSubsCode = m_clientSubsCode;			
-			this.m_patchMessageId = m_patchMessageId;			
-			this.m_type = m_type;			
-			this.m_details = m_details;			
-			module = m_module;
+			m_innerException = innerException;			
+			m_clientSubsCode = clientSubsCode;			
+			m_patchMessageId = patchMessageId;			
+			m_type = type;			
+			m_details = details;			
+			this.module = module;
 		}
 		
 		/// <summary>

@@ -18,14 +18,14 @@ namespace JalnoFen.Logging
         static bool m_isLogFilePathSet;
 
         //This method will be called when the server/client code catches an exception
-        public static void HandleExceptionLog(Guid MessageId, string SubscriptionCode, LoggingType type, string MessageDetails, string Module, Exception inner_exception)
+        public static void HandleExceptionLog(Guid MessageId, string SubscriptionCode, LoggingType type, string MessageDetails, string Module, Exception innerException)
         {
             //For server/client, this method should be invoked only the first time when the exception happens
             if (!m_isLogFilePathSet)
                 SetLogFilePaths();
 
             //if the exception is CustomException, this method will invoke the CustomExceptionHandler
-            CustomException exc = new CustomException(MessageId, SubscriptionCode, type.ToString(), MessageDetails, Module, inner_exception);
+            CustomException exc = new CustomException(MessageId, SubscriptionCode, type.ToString(), MessageDetails, Module, innerException);
 
             // "SL" must name a policy in configuration; a true result means the policy asks for
             // the wrapper to be rethrown.
@@ -42,19 +42,17 @@ namespace JalnoFen.Logging
         {
             System.Configuration.Configuration currentConfiguration = null;
             LoggingSettings loggingSettings = null;
-            RollingFlatFileTraceListenerData tdataFlatat = null;
+            RollingFlatFileTraceListenerData rollingFlatFileData = null;
             try
             {
                 currentConfiguration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 loggingSettings = (LoggingSettings)currentConfiguration.GetSection(LoggingSettings.SectionName);
                 // Returns null if the listener is missing or of another type; the resulting
                 // exception is swallowed and the flag stays false.
-                tdataFlatat = loggingSettings.TraceListeners.Get("Rolling Flat File Trace Listener") as RollingFlatFileTraceListenerData;
-
-                RollingFlatFileTraceListenerData rollingFlatat = tdataFlatat;
+                rollingFlatFileData = loggingSettings.TraceListeners.Get("Rolling Flat File Trace Listener") as RollingFlatFileTraceListenerData;
                 // The date part is fixed on the first error, e.g. "03-05-2012.xml"; later days
                 // keep that file until the config is rewritten.
-                rollingFlatat.FileName = CommonUtility.CommonAppDataPath() + @"\TechGenie\"+
+                rollingFlatFileData.FileName = CommonUtility.CommonAppDataPath() + @"\TechGenie\"+
                     ConfigurationManager.AppSettings["LogFilePath"] + @"\" + 
                     DateTime.Now.Date.ToString("MM-dd-yyyy") + @".xml";
                 // Saving needs write access to the config file next to the executable; a failure
@@ -69,7 +67,7 @@ namespace JalnoFen.Logging
             {
                 currentConfiguration = null;
                 loggingSettings = null;
-                tdataFlatat = null;
+                rollingFlatFileData = null;
             }
         }
     }
