@@ -148,8 +148,7 @@ namespace JalnoFen.Views
                 FileInfo[] fileInfoList = new FileInfo[1];
                 if (File.Exists(fileMemoryDump))
                 {
-                    FileInfo fi = new FileInfo(fileMemoryDump);
-                    fileInfoList[0] = fi;
+                    fileInfoList[0] = new FileInfo(fileMemoryDump);
                     IterateFileInfo(fileInfoList);
                     CurrentPath(fileMemoryDump);
                 }
@@ -204,8 +203,7 @@ namespace JalnoFen.Views
                 FileInfo[] fileInfoListHibernate = new FileInfo[1];
                 if (File.Exists(filepathHibernate))
                 {
-                    FileInfo fi = new FileInfo(filepathHibernate);
-                    fileInfoListHibernate[0] = fi;
+                    fileInfoListHibernate[0] = new FileInfo(filepathHibernate);
                     IterateFileInfo(fileInfoListHibernate);
                     CurrentPath(filepathHibernate);
                 }
@@ -412,12 +410,12 @@ namespace JalnoFen.Views
         /// Iterate the list of eligible files and genrate the list with file information like file name, file name, extention
         /// and size
         /// </summary>
-        /// <param name="objx">Array of files extracted based on the location and extention</param>
-        private void IterateFileInfo(FileInfo[] objx)
+        /// <param name="files">Array of files extracted based on the location and extention</param>
+        private void IterateFileInfo(FileInfo[] files)
         {
-            if (objx.Length > 0)
+            if (files.Length > 0)
             {
-                foreach (FileInfo s in objx)
+                foreach (FileInfo s in files)
                 {
                     JunkMetaData objMetaData = new JunkMetaData();
                     // The ID is unique per entry, not per file. A path listed from two locations
@@ -463,12 +461,12 @@ namespace JalnoFen.Views
         /// Iterate the list of eligible files and genrate the list with file information like file name, file name, extention
         /// and size
         /// </summary>
-        /// <param name="objx">Array of files extracted based on the location and extention</param>
-        private void IterateFileInfo(FileSystemInfo[] objx)
+        /// <param name="files">Array of files extracted based on the location and extention</param>
+        private void IterateFileInfo(FileSystemInfo[] files)
         {
-            if (objx.Length > 0)
+            if (files.Length > 0)
             {
-                foreach (FileInfo s in objx)
+                foreach (FileInfo s in files)
                 {
                     
                     JunkMetaData objMetaData = new JunkMetaData();
@@ -535,17 +533,17 @@ namespace JalnoFen.Views
             bool deleted = true;
             // Three 1600 ms pauses add 4.8 seconds to every delete, on top of the deletions
             // themselves.
-            Thread.Sleep(timeertime);
-            foreach (JunkMetaData jmetatdata in delObj)
+            Thread.Sleep(statusPause);
+            foreach (JunkMetaData junkItem in delObj)
             {
                 // Only entries still checked are deleted. IterateFileInfo marks every entry
                 // checked, so everything is selected unless the user clears it.
-                if (jmetatdata.Checked)
-                    deleted &= DeleteFile(jmetatdata.FileLocation);
+                if (junkItem.Checked)
+                    deleted &= DeleteFile(junkItem.FileLocation);
             }
-            Thread.Sleep(timeertime);
+            Thread.Sleep(statusPause);
             IOStatusChange("FixEnd");
-            Thread.Sleep(timeertime);
+            Thread.Sleep(statusPause);
             // False when a file could not be deleted, such as a locked or read-only one; it is
             // left in place and the other files are still deleted.
             return deleted;
@@ -578,8 +576,8 @@ namespace JalnoFen.Views
         #region Private Declaration
        
         List<JunkMetaData> objColl = null;
-        int timeertime = 1600;
-        int itemtimeertime = 200;
+        int statusPause = 1600;
+        int itemPause = 200;
         int Junkcounter = 0;//  Used to update the junk count
         int threadsleepcounter = 1000;
         string filepathWindowsOld = Environment.GetEnvironmentVariable("Systemdrive") + "\\windows.old";
