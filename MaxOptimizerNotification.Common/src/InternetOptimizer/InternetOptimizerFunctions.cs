@@ -95,15 +95,15 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             ProcessInfo.Arguments = arg;
             try
             {
-                using (Process Process = Process.Start(ProcessInfo))
+                using (Process process = Process.Start(ProcessInfo))
                 {
-                    Process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
+                    process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                     // The output is read to its end first, so the tool never blocks on a full pipe.
-                    Process.StandardOutput.ReadToEnd();
+                    process.StandardOutput.ReadToEnd();
                     // This blocks the calling thread until the tool exits. Start failures such as
                     // a missing file are swallowed, so the caller cannot tell a failed launch from
                     // a finished one.
-                    Process.WaitForExit();
+                    process.WaitForExit();
                 }
             }
             catch (Exception)
@@ -124,9 +124,9 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             ProcessInfo.Arguments = arg;
             try
             {
-                using (Process Process = Process.Start(ProcessInfo))
+                using (Process process = Process.Start(ProcessInfo))
                 {
-                    Process.WaitForExit();
+                    process.WaitForExit();
                 }
             }
             catch (Exception)
@@ -348,7 +348,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
             inParams["Description"] = description;
             inParams["RestorePointType"] = 12;
             inParams["EventType"] = 100;
-            var outParams = ClassSR.InvokeMethod("CreateRestorePoint", inParams, null);
+            ClassSR.InvokeMethod("CreateRestorePoint", inParams, null);
         }
 
     }
