@@ -1268,7 +1268,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 CurrentProcess = "Optimizing.";
                 // This call runs on the UI thread before the worker starts.
                 InternetOptimizerFunctions ioFunctions = new InternetOptimizerFunctions();
-                ioFunctions.AsyncScan("Internet Analyzer");
+                ioFunctions.AsyncCreateRestorePoint("Internet Analyzer");
                 // The fix reuses _InternetBackgroundWorker, so a Stop pressed during a fix acts on
                 // the fix worker.
                 _InternetBackgroundWorker = new BackgroundWorker();

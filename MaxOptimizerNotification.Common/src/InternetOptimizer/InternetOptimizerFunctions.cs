@@ -135,7 +135,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
         }
         #endregion
 
-        public void AsyncScan(string description)
+        public void AsyncCreateRestorePoint(string description)
         {
             // Each call replaces the shared static worker, so only the latest call's worker is
             // referenced.
@@ -337,7 +337,7 @@ namespace MaxOptimizerNotification.Common.InternetOptimizer
         public void CreateRestorePoint(string description)
         {
             // This calls the SystemRestore WMI class on the local machine. InvokeMethod throws
-            // ManagementException when the call is rejected, and AsyncScan's worker catches that.
+            // ManagementException when the call is rejected, and AsyncCreateRestorePoint's worker catches that.
             ManagementScope Scope = new
            ManagementScope("\\\\localhost\\root\\default");
             ManagementPath Path = new ManagementPath("SystemRestore");
