@@ -39,20 +39,16 @@ namespace JalnoFen.Common.ViewModels
             }
         }
 
-        /// <summary>
-        /// The backing field is named _LeftView, but notifications use "LeftMenuCurrentView", the
-        /// name that bindings see.
-        /// </summary>
-        private UserControl _LeftView;
+        private UserControl _LeftMenuCurrentView;
         public UserControl LeftMenuCurrentView
         {
             get
             {
-                return _LeftView;
+                return _LeftMenuCurrentView;
             }
             set
             {
-                _LeftView = value;
+                _LeftMenuCurrentView = value;
                 RaisePropertyChangedEvent("LeftMenuCurrentView");
             }
         }

@@ -100,12 +100,12 @@ namespace JalnoFen.Parental.Common
             }
             if (TestKey != null )
             {
-                var b = TestKey.GetValue(SubKeyName);
+                var value = TestKey.GetValue(SubKeyName);
                 TestKey.Close();
-                if (b != null)
+                if (value != null)
                 {
-                    actualVal = b.ToString();
-                    if (b.ToString() == SubKeyValue)
+                    actualVal = value.ToString();
+                    if (value.ToString() == SubKeyValue)
                         return true;
                 }
             }
@@ -132,12 +132,12 @@ namespace JalnoFen.Parental.Common
             }
             if (TestKey != null)
             {
-                var b = TestKey.GetValue(SubKeyName);
+                var value = TestKey.GetValue(SubKeyName);
                 TestKey.Close();
-                if (b != null)
+                if (value != null)
                 {
-                    actualVal = b.ToString();
-                    if (b.ToString() != SubKeyValue)
+                    actualVal = value.ToString();
+                    if (value.ToString() != SubKeyValue)
                         return false;
                 }
             }
