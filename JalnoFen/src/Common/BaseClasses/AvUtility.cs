@@ -18,8 +18,7 @@ namespace JalnoFen.Common.BaseClasses
         /// <returns></returns>
         public static string CurrentDirectory()
         {
-            string str = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            return str;
+            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         }
 
         /// <summary>
@@ -121,9 +120,9 @@ namespace JalnoFen.Common.BaseClasses
 
         public static bool SetFireWallStatus(int Status)
         {
-            string Path = "\"" + CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
+            string FWPath = "\"" + CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
             string param = @" -s """ + Status + @"""";
-            return LaunchCommandLineApp(Path, param);
+            return LaunchCommandLineApp(FWPath, param);
         }
     }
 }

@@ -17,10 +17,9 @@ namespace JalnoFen.Common.BaseClasses
                 return null;
 
             System.Text.ASCIIEncoding texEncoder = new System.Text.ASCIIEncoding();
-            byte[] inputCypher = texEncoder.GetBytes(key);
-            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(inputCypher);
-            byte[] decryptBytes = blowFish.Decrypt(buffer);
-            return texEncoder.GetString(decryptBytes);
+            byte[] keyBytes = texEncoder.GetBytes(key);
+            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(keyBytes);
+            return texEncoder.GetString(blowFish.Decrypt(buffer));
         }
 
         /// <summary>
@@ -29,11 +28,10 @@ namespace JalnoFen.Common.BaseClasses
         public static Byte[] Encrypt(string strText)
         {
             System.Text.ASCIIEncoding texEncoder = new System.Text.ASCIIEncoding();
-            byte[] inputCypher = texEncoder.GetBytes(key);
-            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(inputCypher);
+            byte[] keyBytes = texEncoder.GetBytes(key);
+            CalvoMex.VOB.Blowfish blowFish = new CalvoMex.VOB.Blowfish(keyBytes);
             Byte[] inputBytes = texEncoder.GetBytes(strText);
-            inputBytes = blowFish.Encrypt(inputBytes);
-            return inputBytes;
+            return blowFish.Encrypt(inputBytes);
         }
     }
 }

@@ -68,9 +68,7 @@ namespace JalnoFen.Common.Utility
 
         public static Accounts ReadFromDisk(string XML_FILE_NAME)
         {
-            Accounts accObj = ObjectXMLSerializer<Accounts>.Load(XML_FILE_NAME);
-
-            return accObj;
+            return ObjectXMLSerializer<Accounts>.Load(XML_FILE_NAME);
         }
 
         /// <summary>
@@ -119,7 +117,7 @@ namespace JalnoFen.Common.Utility
             return spamObj;
         }
 
-        public static bool WriteToXML_Spam(AntiSpam accObj, string XML_FILE_NAME)
+        public static bool WriteToXML_Spam(AntiSpam spamObj, string XML_FILE_NAME)
         {
             try
             {
@@ -129,7 +127,7 @@ namespace JalnoFen.Common.Utility
                 {
                     Directory.CreateDirectory(CommonNames.XML_FOLDER_PATH_ANITSPAM);
                 }
-                ObjectXMLSerializerUnEncrypted<AntiSpam>.Save(accObj, XML_FILE_NAME);
+                ObjectXMLSerializerUnEncrypted<AntiSpam>.Save(spamObj, XML_FILE_NAME);
                 return true;
             }
             catch (Exception)
@@ -210,12 +208,11 @@ namespace JalnoFen.Common.Utility
             DateTime date = new DateTime();
             try
             {
-                string Path;
-                Path = GetAVPath() + @"plugins\" + "update.txt";
+                string updateFile = GetAVPath() + @"plugins\" + "update.txt";
 
-                if (File.Exists(Path))
+                if (File.Exists(updateFile))
                 {
-                    date = File.GetLastWriteTime(@Path);
+                    date = File.GetLastWriteTime(updateFile);
                 }
                 else
                 {
@@ -241,10 +238,8 @@ namespace JalnoFen.Common.Utility
             if (!System.IO.File.Exists(XML_FILE_NAME))
             {
                 fw = new Firewall();
-                Rules rules = new Rules();
-                Settings settings = new Settings();
-                fw.Rules = rules;
-                fw.Settings = settings;
+                fw.Rules = new Rules();
+                fw.Settings = new Settings();
                 WriteToXML_Firewall(fw, XML_FILE_NAME);
             }
 
@@ -259,17 +254,15 @@ namespace JalnoFen.Common.Utility
             return true;
         }
 
-        public static bool WriteConfigurationToXML(Configurations accObj, string XML_FILE_NAME)
+        public static bool WriteConfigurationToXML(Configurations configObj, string XML_FILE_NAME)
         {
-            ObjectXMLSerializer<Configurations>.Save(accObj, XML_FILE_NAME);
+            ObjectXMLSerializer<Configurations>.Save(configObj, XML_FILE_NAME);
             return true;
         }
 
         public static Configurations ReadConfigurationFromDisk(string XML_FILE_NAME)
         {
-            Configurations accObj = ObjectXMLSerializer<Configurations>.Load(@XML_FILE_NAME);
-
-            return accObj;
+            return ObjectXMLSerializer<Configurations>.Load(XML_FILE_NAME);
         }
 
         /// <summary>
@@ -277,18 +270,18 @@ namespace JalnoFen.Common.Utility
         /// </summary>
         public Configurations ReadConfigDataFromXML()
         {
-            Configurations accObj = null;
+            Configurations configObj = null;
 
             try
             {
                 if (IsConfigured())
                 {
-                    accObj = ObjectXMLSerializer<Configurations>.Load(CommonAppDataPath() + @"\MaxOptimizer\" + "AVConfig.xml");
+                    configObj = ObjectXMLSerializer<Configurations>.Load(CommonAppDataPath() + @"\MaxOptimizer\" + "AVConfig.xml");
                 }
             }
             catch (Exception) { }
 
-            return accObj;
+            return configObj;
         }
 
         /// <summary>
@@ -419,15 +412,12 @@ namespace JalnoFen.Common.Utility
 
         public static string CommonAppDataPath()
         {
-            string DataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-
-            return DataFolder;
+            return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
         }
 
         public static string CurrentDirectory()
         {
-            string str = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-            return str;
+            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
         }
 
         /// <summary>
@@ -564,8 +554,6 @@ namespace JalnoFen.Common.Utility
         /// <returns></returns>
         public static bool WriteEvents(string UserAccount, string Content, string FileName)
         {
-            string Text = string.Empty;
-
             StringBuilder builder = new StringBuilder();
             builder.Append(UserAccount).Append("^").Append(Content).Append("^").Append(DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"));
 
@@ -622,9 +610,7 @@ namespace JalnoFen.Common.Utility
 
         public static string GetCAssemblyLocation(string AssemblyLocation)
         {
-            string fullPath = string.Empty;
-            fullPath = CommonUtility.CurrentDirectory() + @"\" + AssemblyLocation;
-            return fullPath;
+            return CommonUtility.CurrentDirectory() + @"\" + AssemblyLocation;
         }
 
         /// <summary>
@@ -699,9 +685,9 @@ namespace JalnoFen.Common.Utility
         /// </summary>
         public static bool SetFireWallStatus(int Status)
         {
-            string Path = "\"" + CommonUtility.CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
+            string FWPath = "\"" + CommonUtility.CurrentDirectory() + @"\" + "FWUtility.exe" + "\"";
             string param = @" -s """ + Status + @"""";
-            return CommonUtility.LaunchCommandLineApp(Path, param);
+            return CommonUtility.LaunchCommandLineApp(FWPath, param);
         }
 
         public static bool IsFirewallInitialized

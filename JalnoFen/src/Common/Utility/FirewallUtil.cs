@@ -16,11 +16,8 @@ namespace JalnoFen.Common.Utility
             if (!File.Exists(XML_FILE_NAME))
             {
                 objFW = new Firewall();
-                Rules Rule = new Rules();
-                Settings Setting = new Settings();
-
-                objFW.Rules = Rule;
-                objFW.Settings = Setting;
+                objFW.Rules = new Rules();
+                objFW.Settings = new Settings();
                 WriteToXML_Firewall(objFW, XML_FILE_NAME);
             }
 
