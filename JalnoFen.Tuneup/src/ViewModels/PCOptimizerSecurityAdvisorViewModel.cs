@@ -434,10 +434,9 @@ namespace JalnoFen.Tuneup.ViewModels
                 // These property setters run on the worker thread and raise PropertyChanged from
                 // there.
                 ProcessAntiviruskScan = true;
-                bool isVirusAvailalbe = Utility.GetAntivirusInstalled();
                 // When no antivirus is found, the name and update fields are cleared. Their
                 // getters then fall back to the "not installed" texts.
-                if (isVirusAvailalbe == true)
+                if (Utility.GetAntivirusInstalled())
                 {
                     objAntiVirusDetail= Utility.GetAntivirusDetails();
                     GetAntiVirusName = "Name: " + objAntiVirusDetail.AvDisplayName;

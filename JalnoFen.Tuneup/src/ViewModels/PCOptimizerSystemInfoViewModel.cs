@@ -537,8 +537,8 @@ namespace JalnoFen.Tuneup.ViewModels
                 // past 24.9 days to 49.7. Integer division truncates, so 5,400,000 ms gives 90 and
                 // 119,999 ms gives 1.
                 uint now = (uint)Environment.TickCount;
-                uint mmn = (now / 1000 / 60);
-                OSOpened = "OS Opened From: " + mmn.ToString() + "  Minute(s)";
+                uint minutes = (now / 1000 / 60);
+                OSOpened = "OS Opened From: " + minutes.ToString() + "  Minute(s)";
                 OSVersion = "OS-Version: " + Environment.OSVersion.ToString();
                 OSVersionNumber = "OS-Version Number: " + Environment.OSVersion.Version.ToString();
                 UserName = "User Name: " + Environment.UserName;
@@ -585,13 +585,12 @@ namespace JalnoFen.Tuneup.ViewModels
                 MachineName = "Machine Name: " + Environment.MachineName;
                 // The machine's physical memory, in GB.
                 Memory = "Memory: " + new CommonUtility().ConvertSize(new ComputerInfo().TotalPhysicalMemory, "GB");
-                RegistryKey localMachine = Registry.LocalMachine;
                 // Reads the name of the first processor entry from HKLM. If OpenSubKey returns
                 // null, the next line throws, the empty catch absorbs it, and CPUName keeps its
                 // previous value.
-                localMachine = localMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0");
-                CPUName = "CPU: " + (string)localMachine.GetValue("ProcessorNameString");
-                localMachine.Close();
+                RegistryKey processor = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0");
+                CPUName = "CPU: " + (string)processor.GetValue("ProcessorNameString");
+                processor.Close();
             }
             catch (Exception ex)
             {
@@ -657,8 +656,7 @@ namespace JalnoFen.Tuneup.ViewModels
             try
             {
                 ProcessAntiviruskScan = true;
-                bool antiVirus = Utility.GetAntivirusInstalled();
-                if (antiVirus)
+                if (Utility.GetAntivirusInstalled())
                 {
                     objAntiVirusDetail = Utility.GetAntivirusDetails();
                     GetAntiVirusName = "Name: " + objAntiVirusDetail.AvDisplayName;
@@ -714,7 +712,7 @@ namespace JalnoFen.Tuneup.ViewModels
             try
             {
                 ProcessAntiSpywarekScan = true;
-                // Compares against the exact string "Windows XP" returned by the shown helper.
+                // Compares against the exact string "Windows XP" returned by Utility.GetOSVersion.
                 if (Utility.GetOSVersion() == "Windows XP")
                 {
                     spyDetails = returnObj.GetspywareList = center.GetAntiSpywareSoftwareInstalled();
@@ -797,9 +795,9 @@ namespace JalnoFen.Tuneup.ViewModels
                     foreach (FireWallDetails firewall in fireWallDeatils)
                     {
                         FireWallName = firewall.FwDisplayName;
-                        // Only the value 1 counts as enabled; any other value, including 0, is
+                        // Only Enabled counts as enabled; any other value, including Disabled, is
                         // reported as disabled.
-                        if (firewall.UpdateToDate == 1)
+                        if (firewall.UpdateToDate == (int)Security.FwProtectionTypes.Enabled)
                         {
                             FireWallProtectionStatus = "Protection Status: Enable";
                             FireWallRecommandation = "Recommendation: None";

@@ -37,7 +37,7 @@ namespace JalnoFen.Tuneup.Common.RegistryCleaner
         DeepMs,
         DeepSft,
         Mru,
-        // What cRegScan reports, in the order of its categories (see its scan table).
+        // What cRegScan reports, in the order of its categories.
         SoftwareClassPaths,
         InvalidBHO,
         ToolbarEntries,

@@ -32,17 +32,17 @@ namespace JalnoFen.Tuneup.Views.OneClickPCOptimization
         private void Click_TochckUncheck(object sender, RoutedEventArgs e)
         {
             // The clicked checkbox's row holds its JunkMetaData item, whichever row is selected.
-            JunkMetaData _s1 = (JunkMetaData)((FrameworkElement)sender).DataContext;
+            JunkMetaData item = (JunkMetaData)((FrameworkElement)sender).DataContext;
             // Flips the item's Checked flag to match the checkbox click.
-            if (_s1.Checked)
+            if (item.Checked)
             {
-                _s1.Checked = false;
+                item.Checked = false;
             }
             else
             {
-                _s1.Checked = true;
+                item.Checked = true;
             }
-            dataGrid1.SelectedValue = _s1;
+            dataGrid1.SelectedValue = item;
         }
     }
 }
