@@ -11,7 +11,7 @@ namespace JalnoFen.Tuneup.Common
     public class Security
     {
         /// <summary>
-        /// Values of FireWallDetails.UpdateToDate.
+        /// Values of FireWallDetails.FwProtectionType.
         /// </summary>
         public enum FwProtectionTypes
         {
@@ -60,7 +60,7 @@ namespace JalnoFen.Tuneup.Common
                 return new FireWallDetails
                 {
                     FwDisplayName = Convert.ToString(item["displayName"]),
-                    UpdateToDate = (int)(enabled ? FwProtectionTypes.Enabled : FwProtectionTypes.Disabled)
+                    FwProtectionType = (int)(enabled ? FwProtectionTypes.Enabled : FwProtectionTypes.Disabled)
                 };
             });
         }

@@ -7,6 +7,6 @@ namespace JalnoFen.Tuneup.Models
     public class FireWallDetails
     {
         public string FwDisplayName { get; set; }
-        public int UpdateToDate { get; set; }
+        public int FwProtectionType { get; set; }
     }
 }

@@ -574,9 +574,9 @@ namespace JalnoFen.Tuneup.ViewModels
                     foreach (var element in fireWallDeatils)
                     {
                         FireWallName = element.FwDisplayName;
-                        // UpdateToDate is compared with the Enabled member of FwProtectionTypes.
+                        // FwProtectionType is compared with the Enabled member of FwProtectionTypes.
                         // Any other value is reported as disabled.
-                        if (element.UpdateToDate == (int)Security.FwProtectionTypes.Enabled)
+                        if (element.FwProtectionType == (int)Security.FwProtectionTypes.Enabled)
                         {
                             FireWallProtectionStatus = "Protection Status: Enable";
                             FireWallRecommandation = "Recommendation Status: None";

@@ -797,7 +797,7 @@ namespace JalnoFen.Tuneup.ViewModels
                         FireWallName = firewall.FwDisplayName;
                         // Only Enabled counts as enabled; any other value, including Disabled, is
                         // reported as disabled.
-                        if (firewall.UpdateToDate == (int)Security.FwProtectionTypes.Enabled)
+                        if (firewall.FwProtectionType == (int)Security.FwProtectionTypes.Enabled)
                         {
                             FireWallProtectionStatus = "Protection Status: Enable";
                             FireWallRecommandation = "Recommendation: None";
