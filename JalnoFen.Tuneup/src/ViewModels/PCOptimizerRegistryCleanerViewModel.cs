@@ -1778,8 +1778,8 @@ namespace JalnoFen.Tuneup.ViewModels
         private bool _detailConrolScan;
         private bool _processConrolScan;
         private bool _btnContolScanDetail;
-        private bool _processUsercanDetail;
-        private bool _detailUsercanDetail;
+        private bool _processUserScan;
+        private bool _detailUserScan;
         private bool _btnUserScanDetail;
         private bool _processSoftScanDetail;
         private bool _detailSoftwareScanDetail;
@@ -1866,20 +1866,20 @@ namespace JalnoFen.Tuneup.ViewModels
 
         public bool ProcessUserScan
         {
-            get { return _processUsercanDetail; }
+            get { return _processUserScan; }
             set
             {
-                _processUsercanDetail = value;
+                _processUserScan = value;
                 RaisePropertyChangedEvent("ProcessUserScan");
             }
         }
 
         public bool DetailUserScan
         {
-            get { return _detailUsercanDetail; }
+            get { return _detailUserScan; }
             set
             {
-                _detailUsercanDetail = value;
+                _detailUserScan = value;
                 RaisePropertyChangedEvent("DetailUserScan");
             }
         }
@@ -2424,11 +2424,11 @@ namespace JalnoFen.Tuneup.ViewModels
             {
                 this.FixEnable = this.SelectDeselectEnable = true;
                 CapTionModelWindow = "Deselect";
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
                 // ShowDialog blocks until the dialog closes. The dialog binds to this view model,
                 // so fixes made inside it update these same lists.
-                EOS_AccountWindowView.ShowDialog();
+                detailsDialog.ShowDialog();
 
             }
             else
@@ -2466,9 +2466,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (UserScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2501,9 +2501,9 @@ namespace JalnoFen.Tuneup.ViewModels
             }
             if (SoftwareScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2539,9 +2539,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (SystemFontScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2577,9 +2577,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (HelpFileScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2613,9 +2613,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (LibrariesScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2650,9 +2650,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (StartUpScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2686,9 +2686,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (InstallationScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2722,9 +2722,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (DeviciesScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2759,9 +2759,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (HistoryScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2795,9 +2795,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (DeepSystemScanScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2831,9 +2831,9 @@ namespace JalnoFen.Tuneup.ViewModels
 
             if (MRUScanList.Count > 0)
             {
-                RegistryScanDetailsDialogView EOS_AccountWindowView = new RegistryScanDetailsDialogView();
-                EOS_AccountWindowView.DataContext = this;
-                EOS_AccountWindowView.ShowDialog();
+                RegistryScanDetailsDialogView detailsDialog = new RegistryScanDetailsDialogView();
+                detailsDialog.DataContext = this;
+                detailsDialog.ShowDialog();
             }
             else
             {
@@ -2866,17 +2866,17 @@ namespace JalnoFen.Tuneup.ViewModels
                     // RemoveModelItems puts a new list into ModelPopScanList, Count() still counts
                     // the selected items of the old list. For example, 3 of 5 ticked shows "3
                     // problems have been fixed", whether or not each delete succeeded.
-                    IEnumerable<ControlScanDetail> scanControlResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanControlResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanMruResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanMruResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanControlResult.Count() == 1)
+                        if (scanMruResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanControlResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanMruResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanControlResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanMruResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         // ModelPopScanList now holds only the unticked entries. When none remain,
@@ -2901,17 +2901,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN DEEP SYSTEM":
                     #region
-                    IEnumerable<ControlScanDetail> scanUserResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanUserResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanDeepSystemResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanDeepSystemResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanUserResult.Count() == 1)
+                        if (scanDeepSystemResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanUserResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanDeepSystemResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanUserResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanDeepSystemResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -2934,17 +2934,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN HISTORY":
                     #region
-                    IEnumerable<ControlScanDetail> scanSoftwareResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanSoftwareResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanHistoryResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanHistoryResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanSoftwareResult.Count() == 1)
+                        if (scanHistoryResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanSoftwareResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanHistoryResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanSoftwareResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanHistoryResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -2967,17 +2967,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN DEVICE":
                     #region
-                    IEnumerable<ControlScanDetail> scanFontResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanFontResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanDeviceResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanDeviceResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanFontResult.Count() == 1)
+                        if (scanDeviceResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanFontResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanDeviceResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanFontResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanDeviceResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -3000,17 +3000,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN INSTALLATION":
                     #region
-                    IEnumerable<ControlScanDetail> scanHelpFileResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanHelpFileResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanInstallationResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanInstallationResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanHelpFileResult.Count() == 1)
+                        if (scanInstallationResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanHelpFileResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanInstallationResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanHelpFileResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanInstallationResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -3033,17 +3033,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN START UP":
                     #region
-                    IEnumerable<ControlScanDetail> scanLibrariesResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanLibrariesResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanStartUpResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanStartUpResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanLibrariesResult.Count() == 1)
+                        if (scanStartUpResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanLibrariesResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanStartUpResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanLibrariesResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanStartUpResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -3066,17 +3066,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN HELP FILE":
                     #region
-                    IEnumerable<ControlScanDetail> scanstartUpResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanstartUpResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanHelpFileResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanHelpFileResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanstartUpResult.Count() == 1)
+                        if (scanHelpFileResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanstartUpResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanHelpFileResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanstartUpResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanHelpFileResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -3132,6 +3132,39 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN FONT":
                     #region
+                    IEnumerable<ControlScanDetail> scanFontResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanFontResult.Count() > 0)
+                    {
+                        RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
+                        if (scanFontResult.Count() == 1)
+                        {
+                            MetroMessageBox.Show(scanFontResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                        }
+                        else
+                        {
+                            MetroMessageBox.Show(scanFontResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                        }
+
+                        if (ModelPopScanList.Count > 0)
+                        {
+                            this.FixEnable = this.SelectDeselectEnable = this.CloseEnable = true;
+                        }
+                        else
+                        {
+                            this.FixEnable = this.SelectDeselectEnable = false; this.CloseEnable = true;
+                        }
+
+                    }
+                    else
+                    {
+                        MetroMessageBox.Show("Please select at least one Record", LoggingType.Debug, "Registry Cleaner");
+                        this.FixEnable = this.SelectDeselectEnable = this.CloseEnable = true;
+                    }
+                    #endregion
+                    break;
+
+                case "SCAN MAIN SOFTWARE":
+                    #region
                     IEnumerable<ControlScanDetail> scanMainSoftwareResult = ModelPopScanList.Where(ele => ele.IsDelete);
                     if (scanMainSoftwareResult.Count() > 0)
                     {
@@ -3163,52 +3196,19 @@ namespace JalnoFen.Tuneup.ViewModels
                     #endregion
                     break;
 
-                case "SCAN MAIN SOFTWARE":
-                    #region
-                    IEnumerable<ControlScanDetail> scanUserResult1 = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanUserResult1.Count() > 0)
-                    {
-                        RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanUserResult1.Count() == 1)
-                        {
-                            MetroMessageBox.Show(scanUserResult1.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
-                        }
-                        else
-                        {
-                            MetroMessageBox.Show(scanUserResult1.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
-                        }
-
-                        if (ModelPopScanList.Count > 0)
-                        {
-                            this.FixEnable = this.SelectDeselectEnable = this.CloseEnable = true;
-                        }
-                        else
-                        {
-                            this.FixEnable = this.SelectDeselectEnable = false; this.CloseEnable = true;
-                        }
-
-                    }
-                    else
-                    {
-                        MetroMessageBox.Show("Please select at least one Record", LoggingType.Debug, "Registry Cleaner");
-                        this.FixEnable = this.SelectDeselectEnable = this.CloseEnable = true;
-                    }
-                    #endregion
-                    break;
-
                 case "SCAN USER":
                     #region
-                    IEnumerable<ControlScanDetail> scanControlResult1 = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanControlResult1.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanUserResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanUserResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanControlResult1.Count() == 1)
+                        if (scanUserResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanControlResult1.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanUserResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanControlResult1.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanUserResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -3231,17 +3231,17 @@ namespace JalnoFen.Tuneup.ViewModels
 
                 case "SCAN CONTROL":
                     #region
-                    IEnumerable<ControlScanDetail> scanSpeciRootFileResult = ModelPopScanList.Where(ele => ele.IsDelete);
-                    if (scanSpeciRootFileResult.Count() > 0)
+                    IEnumerable<ControlScanDetail> scanControlResult = ModelPopScanList.Where(ele => ele.IsDelete);
+                    if (scanControlResult.Count() > 0)
                     {
                         RemoveModelItems(ModelPopScanList.ToList(), ScanFor.ToUpper());
-                        if (scanSpeciRootFileResult.Count() == 1)
+                        if (scanControlResult.Count() == 1)
                         {
-                            MetroMessageBox.Show(scanSpeciRootFileResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanControlResult.Count().ToString() + " problem has been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
                         else
                         {
-                            MetroMessageBox.Show(scanSpeciRootFileResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
+                            MetroMessageBox.Show(scanControlResult.Count().ToString() + " problems have been fixed", LoggingType.Debug, "Registry Cleaner");
                         }
 
                         if (ModelPopScanList.Count > 0)
@@ -4019,17 +4019,16 @@ namespace JalnoFen.Tuneup.ViewModels
  void RemoveModelItems(List<ControlScanDetail> obj, string ModelPopName)
         {
             #region
-            List<ControlScanDetail> failedScanResult = new List<ControlScanDetail>();
+            List<ControlScanDetail> uncheckedItems = new List<ControlScanDetail>();
 
             List<ScanData> selectDataList = new List<ScanData>();
 
-            cRegScan cScan = null;
             ScanData selectDataObj = null;
 
             try
             {
 
-                #region bind selected data to Selected Data list, failedScanResult list fail to pass due to security issue
+                #region bind selected data to Selected Data list, the unticked entries to uncheckedItems
                 foreach (ControlScanDetail controlScanDetail in obj)
                 {
 
@@ -4044,27 +4043,25 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        // only add failed items to failScanResult list
-                        failedScanResult.Add(controlScanDetail);
+                        // only add unticked items to uncheckedItems list
+                        uncheckedItems.Add(controlScanDetail);
                     }
                 }
                 #endregion
 
 
-                cScan = new cRegScan();
-                cScan.Data = selectDataList;
                 #region Pocess security scan result items
 
 
-                // This local hides the _Results field, so the deletions here use only the entries
-                // ticked in the dialog and leave the Fix All data untouched.
-                ObservableCollection<ScanData> _Results = new ObservableCollection<ScanData>(cScan.Data);
+                // Only the entries ticked in the dialog are deleted here; the _Results field, the
+                // Fix All data, is left untouched.
+                ObservableCollection<ScanData> selectedResults = new ObservableCollection<ScanData>(selectDataList);
 
                 bool bCheck = false;
                 bool bRemoved = false;
                 int iRemoved = 0;
 
-                foreach (ScanData cScanData in _Results)
+                foreach (ScanData cScanData in selectedResults)
                 {
                     // The pre-check stops at the first checked entry. Every entry built above has
                     // Check set to true, so it passes whenever anything was ticked and
@@ -4082,7 +4079,7 @@ namespace JalnoFen.Tuneup.ViewModels
                 {
                     cLightning cLight = new cLightning();
 
-                    foreach (ScanData cScanData in _Results)
+                    foreach (ScanData cScanData in selectedResults)
                     {
                         if (cScanData.Check == true)
                         {
@@ -4168,13 +4165,12 @@ namespace JalnoFen.Tuneup.ViewModels
             switch (ModelPopName)
             {
                 case "SCAN MRU":
-                    // The new empty list is replaced straight away by failedScanResult. After
-                    // this, the category list and ModelPopScanList are the same object.
-                    MRUScanList = new List<ControlScanDetail>();  MRUScanList = failedScanResult;
-                    this.ModelPopScanList = MRUScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    // After this, the category list and ModelPopScanList are the same object.
+                    MRUScanList = uncheckedItems;
+                    this.ModelPopScanList = MRUScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4183,11 +4179,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN DEEP SYSTEM":
-                    DeepSystemScanScanList = new List<ControlScanDetail>(); DeepSystemScanScanList = failedScanResult;
-                    this.ModelPopScanList = DeepSystemScanScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    DeepSystemScanScanList = uncheckedItems;
+                    this.ModelPopScanList = DeepSystemScanScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4196,11 +4192,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN HISTORY":
-                    HistoryScanList = new List<ControlScanDetail>(); HistoryScanList = failedScanResult;
-                    this.ModelPopScanList = HistoryScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    HistoryScanList = uncheckedItems;
+                    this.ModelPopScanList = HistoryScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4209,12 +4205,12 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN DEVICE":
-                    DeviciesScanList = new List<ControlScanDetail>(); DeviciesScanList = failedScanResult;
+                    DeviciesScanList = uncheckedItems;
 
-                    this.ModelPopScanList = DeviciesScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    this.ModelPopScanList = DeviciesScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4224,12 +4220,12 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN INSTALLATION":
-                    InstallationScanList = new List<ControlScanDetail>(); InstallationScanList = failedScanResult;
+                    InstallationScanList = uncheckedItems;
 
-                    this.ModelPopScanList = InstallationScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    this.ModelPopScanList = InstallationScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4239,11 +4235,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN START UP":
-                    StartUpScanList = new List<ControlScanDetail>(); StartUpScanList = failedScanResult;
-                    this.ModelPopScanList = StartUpScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    StartUpScanList = uncheckedItems;
+                    this.ModelPopScanList = StartUpScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4252,11 +4248,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN HELP FILE":
-                    HelpFileScanList = new List<ControlScanDetail>(); HelpFileScanList = failedScanResult;
-                    this.ModelPopScanList = HelpFileScanList as List<ControlScanDetail>;
-                    if (failedScanResult.Count > 0)
+                    HelpFileScanList = uncheckedItems;
+                    this.ModelPopScanList = HelpFileScanList;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4265,11 +4261,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN LIBRAREIS FILE":
-                    LibrariesScanList = new List<ControlScanDetail>(); LibrariesScanList = failedScanResult;
-                    this.ModelPopScanList = failedScanResult;
-                    if (failedScanResult.Count > 0)
+                    LibrariesScanList = uncheckedItems;
+                    this.ModelPopScanList = uncheckedItems;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4278,11 +4274,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN FONT":
-                    SystemFontScanList = new List<ControlScanDetail>(); SystemFontScanList = failedScanResult;
-                    this.ModelPopScanList = failedScanResult;
-                    if (failedScanResult.Count > 0)
+                    SystemFontScanList = uncheckedItems;
+                    this.ModelPopScanList = uncheckedItems;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4291,11 +4287,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN MAIN SOFTWARE":
-                    SoftwareScanList = new List<ControlScanDetail>(); SoftwareScanList = failedScanResult;
-                    this.ModelPopScanList = failedScanResult;
-                    if (failedScanResult.Count > 0)
+                    SoftwareScanList = uncheckedItems;
+                    this.ModelPopScanList = uncheckedItems;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4304,11 +4300,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN USER":
-                    UserScanList = new List<ControlScanDetail>(); UserScanList = failedScanResult;
-                    this.ModelPopScanList = failedScanResult;
-                    if (failedScanResult.Count > 0)
+                    UserScanList = uncheckedItems;
+                    this.ModelPopScanList = uncheckedItems;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
@@ -4317,11 +4313,11 @@ namespace JalnoFen.Tuneup.ViewModels
                     break;
 
                 case "SCAN CONTROL":
-                    controlScanList = new List<ControlScanDetail>(); controlScanList = failedScanResult;
-                    this.ModelPopScanList = failedScanResult;
-                    if (failedScanResult.Count > 0)
+                    controlScanList = uncheckedItems;
+                    this.ModelPopScanList = uncheckedItems;
+                    if (uncheckedItems.Count > 0)
                     {
-                        IResultsCounter = "Problems Found : " + failedScanResult.ToList().Count().ToString();
+                        IResultsCounter = "Problems Found : " + uncheckedItems.ToList().Count().ToString();
                     }
                     else
                     {
