@@ -27,7 +27,7 @@ namespace JalnoFen.Tuneup.ViewModels
     /// </summary>
     public class PCOptimizerRegistryCleanerViewModel : ViewModelBase
     {
-        private const string NoProbleSacnFound = "No Problem(s) found";
+        private const string NoProblemsFound = "No Problem(s) found";
         public DelegateCommand clickRegistryCleaner;
         /// <summary>
         /// Static, so the share text from the last scan or fix is visible to every instance and to
@@ -111,7 +111,7 @@ namespace JalnoFen.Tuneup.ViewModels
             PControl = true; PUser = true; PSystem = true; PFonts = true; Pstartup = true; Pinstall = true; Pvirtualdevice = true; Pdeep = true; Phistory = true; PHelp = true; PLibrary = true; PMRU = true;
             // This also clears FixAllVisibility and ShareVisibility and empties SPath and
             // ScanStatusPath.
-            RestAllVisibility();
+            ResetAllVisibility();
             BackVisibility = ShareVisibility = false;           
          
         }
@@ -133,7 +133,7 @@ namespace JalnoFen.Tuneup.ViewModels
 
 
         /// <summary>
-        /// Initial text only. SetupSacn and RestAllVisibility replace it with "Analyzing..." and
+        /// Initial text only. SetupScan and ResetAllVisibility replace it with "Analyzing..." and
         /// btnFixAll_Click with "Optimizing...".
         /// </summary>
         private string _scanFixMessage = "Scanning..";
@@ -433,14 +433,14 @@ namespace JalnoFen.Tuneup.ViewModels
 
         public ICommand CustScreenCommand
         {
-            get { return new DelegateCommand(new Action(CustScancanFunction), null); }
+            get { return new DelegateCommand(new Action(CustScanFunction), null); }
         }
         /// <summary>
         /// Opens the custom-scan panel. It shows all twelve category checkboxes with all of them
         /// selected, then clears leftover results from a previous scan.
         /// </summary>
         private
- void CustScancanFunction()
+ void CustScanFunction()
         {
             ChkVisivilityMRU = true;
            
@@ -464,8 +464,8 @@ namespace JalnoFen.Tuneup.ViewModels
             PControl = true; PUser = true; PSystem = true; PFonts = true; Pstartup = true; Pinstall = true; Pvirtualdevice = true; Pdeep = true; Phistory = true; PHelp = true; PLibrary = true; PMRU = true;
 
             //Load all option into to customer scan view
-            RestAllVisibility();
-            // BackVisibility is set last, after RestAllVisibility, so the back button stays
+            ResetAllVisibility();
+            // BackVisibility is set last, after ResetAllVisibility, so the back button stays
             // visible.
             BackVisibility = true;
         }
@@ -1061,74 +1061,74 @@ namespace JalnoFen.Tuneup.ViewModels
                     // The running count is refreshed on every match. RegScan_SubScanComplete later
                     // overwrites it with the "Problems Found : " wording once the category is
                     // done.
-                    IControlCounter = controlScanList.Count() > 0 ? "Problem Fount: " + (controlScanList).Count().ToString() : NoProbleSacnFound;
+                    IControlCounter = controlScanList.Count() > 0 ? "Problem Fount: " + (controlScanList).Count().ToString() : NoProblemsFound;
                     break;
 
                 case "SCANNING: USER SOFTWARE":
                     if (IsResetPending == true)
                         break;
                     UserScanList.Add(cScan);
-                    IUserCounter = UserScanList.Count() > 0 ? "Problem Fount: " + (UserScanList).Count().ToString() : NoProbleSacnFound;
+                    IUserCounter = UserScanList.Count() > 0 ? "Problem Fount: " + (UserScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: SOFTWARE REGISTRATIONS":
                     if (IsResetPending == true)
                         break;
                     SoftwareScanList.Add(cScan);
-                    ISoftWareCounter = SoftwareScanList.Count() > 0 ? "Problem Fount: " + (SoftwareScanList).Count().ToString() : NoProbleSacnFound;
+                    ISoftWareCounter = SoftwareScanList.Count() > 0 ? "Problem Fount: " + (SoftwareScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: SYSTEM FONTS":
                     if (IsResetPending == true)
                         break;
                     SystemFontScanList.Add(cScan);
-                    IFontCounter = SystemFontScanList.Count() > 0 ? "Problem Fount: " + (SystemFontScanList).Count().ToString() : NoProbleSacnFound;
+                    IFontCounter = SystemFontScanList.Count() > 0 ? "Problem Fount: " + (SystemFontScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: REGISTERED HELP FILES":
                     if (IsResetPending == true)
                         break;
                     HelpFileScanList.Add(cScan);
-                    ISystemHelpFileScanCount = HelpFileScanList.Count() > 0 ? "Problem Fount: " + (HelpFileScanList).Count().ToString() : NoProbleSacnFound;
+                    ISystemHelpFileScanCount = HelpFileScanList.Count() > 0 ? "Problem Fount: " + (HelpFileScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: SHARED LIBRARIES":
                     if (IsResetPending == true)
                         break;
                     LibrariesScanList.Add(cScan);
-                    ISharedLibrariesScanCount = LibrariesScanList.Count() > 0 ? "Problem Fount: " + (LibrariesScanList).Count().ToString() : NoProbleSacnFound;
+                    ISharedLibrariesScanCount = LibrariesScanList.Count() > 0 ? "Problem Fount: " + (LibrariesScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: STARTUP OPTIONS":
                     // This branch has no IsResetPending check, so startup matches are recorded
                     // whatever that flag holds.
                     StartUpScanList.Add(cScan);
-                    IStartUpScanCount = StartUpScanList.Count() > 0 ? "Problem Fount: " + (StartUpScanList).Count().ToString() : NoProbleSacnFound;
+                    IStartUpScanCount = StartUpScanList.Count() > 0 ? "Problem Fount: " + (StartUpScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: INSTALLED SOFTWARE":
                     if (IsResetPending == true)
                         break;
                     InstallationScanList.Add(cScan);
-                    IInstallationScanCount = InstallationScanList.Count() > 0 ? "Problem Fount: " + (InstallationScanList).Count().ToString() : NoProbleSacnFound;
+                    IInstallationScanCount = InstallationScanList.Count() > 0 ? "Problem Fount: " + (InstallationScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: VIRTUAL DEVICES":
                     if (IsResetPending == true)
                         break;
                     DeviciesScanList.Add(cScan);
-                    IDeviceScanCount = DeviciesScanList.Count() > 0 ? "Problem Fount: " + (DeviciesScanList).Count().ToString() : NoProbleSacnFound;
+                    IDeviceScanCount = DeviciesScanList.Count() > 0 ? "Problem Fount: " + (DeviciesScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: APPLICATION HISTORY":
                     if (IsResetPending == true)
                         break;
                     HistoryScanList.Add(cScan);
-                    IHistoryScanCount = HistoryScanList.Count() > 0 ? "Problem Fount: " + (HistoryScanList).Count().ToString() : NoProbleSacnFound;
+                    IHistoryScanCount = HistoryScanList.Count() > 0 ? "Problem Fount: " + (HistoryScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: DEEP SYSTEM SCAN":
                     if (IsResetPending == true)
                         break;
                     DeepSystemScanScanList.Add(cScan);
-                    IDeepScanCount = DeepSystemScanScanList.Count() > 0 ? "Problem Fount: " + (DeepSystemScanScanList).Count().ToString() : NoProbleSacnFound;
+                    IDeepScanCount = DeepSystemScanScanList.Count() > 0 ? "Problem Fount: " + (DeepSystemScanScanList).Count().ToString() : NoProblemsFound;
                     break;
                 case "SCANNING: MOST RECENTLY USED LISTS":
                     if (IsResetPending == true)
                         break;
                     MRUScanList.Add(cScan);
-                    IMRUScanCount = MRUScanList.Count() > 0 ? "Problem Fount: " + (MRUScanList).Count().ToString() : NoProbleSacnFound;
+                    IMRUScanCount = MRUScanList.Count() > 0 ? "Problem Fount: " + (MRUScanList).Count().ToString() : NoProblemsFound;
                     break;
             }
             // Only the data of the most recent match is kept, and it is overwritten by the next
@@ -1612,7 +1612,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IControlCounter = controlScanList.ToList().Count() > 0 ? "Problems Found :  " + controlScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IControlCounter = controlScanList.ToList().Count() > 0 ? "Problems Found :  " + controlScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessConrolScan = false;
                             DetailConrolScan = true;
                             if (controlScanList.Count > 0)
@@ -1627,7 +1627,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IUserCounter = UserScanList.ToList().Count() > 0 ? "Problems Found : " + UserScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IUserCounter = UserScanList.ToList().Count() > 0 ? "Problems Found : " + UserScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessUserScan = false;
                             DetailUserScan = true;
                             if (UserScanList.ToList().Count() > 0)
@@ -1641,7 +1641,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            ISoftWareCounter = SoftwareScanList.ToList().Count() > 0 ? "Problems Found : " + SoftwareScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            ISoftWareCounter = SoftwareScanList.ToList().Count() > 0 ? "Problems Found : " + SoftwareScanList.ToList().Count().ToString() : NoProblemsFound;
                             DetailSoftwareScanDetail = true;
                             if (SoftwareScanList.ToList().Count() > 0)
                             { BtnSoftwareScanScanDetail = true; }
@@ -1653,7 +1653,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IFontCounter = SystemFontScanList.ToList().Count() > 0 ? "Problems Found : " + SystemFontScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IFontCounter = SystemFontScanList.ToList().Count() > 0 ? "Problems Found : " + SystemFontScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessFontScanDetail = false;
                             if (SystemFontScanList.Count > 0)
                             {
@@ -1667,7 +1667,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            ISystemHelpFileScanCount = HelpFileScanList.ToList().Count() > 0 ? "Problems Found : " + HelpFileScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            ISystemHelpFileScanCount = HelpFileScanList.ToList().Count() > 0 ? "Problems Found : " + HelpFileScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessHelpFileScanDetail = false;
                             DetailHelpFileScanDetail = true;
                             if (HelpFileScanList.Count > 0)
@@ -1681,7 +1681,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            ISharedLibrariesScanCount = LibrariesScanList.ToList().Count() > 0 ? "Problems Found : " + LibrariesScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            ISharedLibrariesScanCount = LibrariesScanList.ToList().Count() > 0 ? "Problems Found : " + LibrariesScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessLibrarieScanDetail = false;
                             DetailLibrariesScanDetail = true;
                             if (LibrariesScanList.Count > 0)
@@ -1693,7 +1693,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IStartUpScanCount = StartUpScanList.ToList().Count() > 0 ? "Problems Found : " + StartUpScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IStartUpScanCount = StartUpScanList.ToList().Count() > 0 ? "Problems Found : " + StartUpScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessStartUpScanDetail = false;
                             DetailStartUpScanDetail = true;
                             if (StartUpScanList.Count > 0)
@@ -1707,7 +1707,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IInstallationScanCount = InstallationScanList.ToList().Count() > 0 ? "Problems Found : " + InstallationScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IInstallationScanCount = InstallationScanList.ToList().Count() > 0 ? "Problems Found : " + InstallationScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessInstallationDetail = false;
                             DetailInstallationScanDetail = true;
                             if (InstallationScanList.Count > 0)
@@ -1719,7 +1719,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IDeviceScanCount = DeviciesScanList.ToList().Count() > 0 ? "Problems Found : " + DeviciesScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IDeviceScanCount = DeviciesScanList.ToList().Count() > 0 ? "Problems Found : " + DeviciesScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessDeviceScanDetail = false;
                             DetailDeviceScanDetail = true;
                             if (DeviciesScanList.Count > 0)
@@ -1731,7 +1731,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IHistoryScanCount = HistoryScanList.ToList().Count() > 0 ? "Problems Found : " + HistoryScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IHistoryScanCount = HistoryScanList.ToList().Count() > 0 ? "Problems Found : " + HistoryScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessHistoryScanDetail = false;
                             DetailHistoryScanDetail = true;
                             if (HistoryScanList.Count > 0)
@@ -1743,7 +1743,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IDeepScanCount = DeepSystemScanScanList.ToList().Count() > 0 ? "Problems Found : " + DeepSystemScanScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IDeepScanCount = DeepSystemScanScanList.ToList().Count() > 0 ? "Problems Found : " + DeepSystemScanScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessDeepScanDetail = false;
                             DetailDeepScanDetail = true;
                             if (DeepSystemScanScanList.Count > 0)
@@ -1755,7 +1755,7 @@ namespace JalnoFen.Tuneup.ViewModels
                             #region
                             if (IsResetPending == true)
                                 break;
-                            IMRUScanCount = MRUScanList.ToList().Count() > 0 ? "Problems Found : " + MRUScanList.ToList().Count().ToString() : NoProbleSacnFound;
+                            IMRUScanCount = MRUScanList.ToList().Count() > 0 ? "Problems Found : " + MRUScanList.ToList().Count().ToString() : NoProblemsFound;
                             ProcessMRUScanDetail = false;
                             DetailMRUScanDetail = true;
                             if (MRUScanList.Count() > 0)
@@ -3556,7 +3556,7 @@ namespace JalnoFen.Tuneup.ViewModels
  void SoftwareScanFunction()
         {
             // clear previous  Software scan list
-            SetupSacn();
+            SetupScan();
             // Assigning a new list makes sure no entries from an earlier scan are counted again.
             SoftwareScanList = new List<ControlScanDetail>();
             // set to do  Software scan
@@ -3623,9 +3623,9 @@ namespace JalnoFen.Tuneup.ViewModels
         {
             #region
 
-            // SetupSacn runs first, so the new scanner exists and its handlers are attached before
+            // SetupScan runs first, so the new scanner exists and its handlers are attached before
             // any Scan* switch is set or StartScan is called.
-            SetupSacn();
+            SetupScan();
             IsResetPending = false;
 
             // Every list is replaced rather than cleared, so a list still held by an open dialog
@@ -3668,11 +3668,11 @@ namespace JalnoFen.Tuneup.ViewModels
         /// Prepares a scan: clears panels, creates a new cRegScan, attaches every callback and
         /// zeroes the progress range and segment counter.
         /// </summary>
-        private void SetupSacn()
+        private void SetupScan()
         {
             #region
 
-            RestAllVisibility();
+            ResetAllVisibility();
             BackVisibility = ShareVisibility = IsExtended = false;
             ScanStatusPath = "Being Scanned :";
             ScanFixMessage = "Analyzing...";
@@ -3704,7 +3704,7 @@ namespace JalnoFen.Tuneup.ViewModels
         /// Hides the spinner, result text and detail button for all twelve categories, plus Fix All
         /// and Share, and clears the path and status lines.
         /// </summary>
-        private void RestAllVisibility()
+        private void ResetAllVisibility()
         {
             ProcessConrolScan = false;
             DetailConrolScan = false;
@@ -3763,7 +3763,7 @@ namespace JalnoFen.Tuneup.ViewModels
         private
  void StopScanFunction()
         {
-            RestAllVisibility();
+            ResetAllVisibility();
             // This is set before cancelling, so scanner callbacks that are still arriving stop
             // updating the path and panels.
             ScanStopped = true;
@@ -4174,7 +4174,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4187,7 +4187,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4200,7 +4200,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4214,7 +4214,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
 
                     break;
@@ -4229,7 +4229,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
 
                     break;
@@ -4243,7 +4243,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4256,7 +4256,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4269,7 +4269,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4282,7 +4282,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4295,7 +4295,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4308,7 +4308,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
 
@@ -4321,7 +4321,7 @@ namespace JalnoFen.Tuneup.ViewModels
                     }
                     else
                     {
-                        IResultsCounter = NoProbleSacnFound;
+                        IResultsCounter = NoProblemsFound;
                     }
                     break;
             }
@@ -4375,7 +4375,7 @@ namespace JalnoFen.Tuneup.ViewModels
         private static
  int _iKeyCounter = 0;
         /// <summary>
-        /// Static, so a scan started from any instance moves the same counter. SetupSacn resets it
+        /// Static, so a scan started from any instance moves the same counter. SetupScan resets it
         /// before each scan.
         /// </summary>
         private static
