@@ -56,7 +56,7 @@ namespace JalnoFen.Tuneup.ViewModels
         #region Private Declarations
 
         private bool _isExtended;
-        private bool _customSelected, _btncustomScanEnabled = true, _btnScanNowEnabled = true, _btnStopScanEnabled = true, _btnFixAllEnabled, _btnReScanEnabled, _ShareVisibility, _btnStopScanVisibility, _btnScanNowVisibility, _expanderVisibility, _progressVisibility, _fixingVisibility;
+        private bool _customSelected, _btnCustomScanEnabled = true, _btnScanNowEnabled = true, _btnStopScanEnabled = true, _btnFixAllEnabled, _btnReScanEnabled, _ShareVisibility, _btnStopScanVisibility, _btnScanNowVisibility, _expanderVisibility, _progressVisibility, _fixingVisibility;
         private int _browserCount, _dnsCount, _tcpCount, _mtuCount, _trafficCount, _delayCount;
         private String _browserProblemFound = "No Problem(s) found.",
             _DNSProblemFound = "No Problem(s) found.",
@@ -131,10 +131,10 @@ namespace JalnoFen.Tuneup.ViewModels
         }
         public bool BtnCustomScanEnabled
         {
-            get { return _btncustomScanEnabled; }
+            get { return _btnCustomScanEnabled; }
             set
             {
-                _btncustomScanEnabled = value;
+                _btnCustomScanEnabled = value;
                 RaisePropertyChangedEvent("BtnCustomScanEnabled");
             }
         }
@@ -888,13 +888,13 @@ namespace JalnoFen.Tuneup.ViewModels
             }
         }
 
-        private string _currentlyScanningLAbel;
+        private string _currentlyScanningLabel;
         public string CurrentlyScanningLabel
         {
-            get { return _currentlyScanningLAbel; }
+            get { return _currentlyScanningLabel; }
             set
             {
-                _currentlyScanningLAbel = value;
+                _currentlyScanningLabel = value;
                 RaisePropertyChangedEvent("CurrentlyScanningLabel");
             }
         }
@@ -1523,9 +1523,8 @@ namespace JalnoFen.Tuneup.ViewModels
             {
                  // A copy of the list is assigned back to its property, so the popup rebinds and
                  // shows the new IsChecked values (the same instance would not refresh the grid).
-                 List<InternetOptimizerModel> item = new List<InternetOptimizerModel>();
-                (lstCurrentPopupDetail).ForEach(x => { x.IsChecked = value; });
-                item = lstCurrentPopupDetail.ToList(); lstCurrentPopupDetail = item;
+                lstCurrentPopupDetail.ForEach(x => { x.IsChecked = value; });
+                lstCurrentPopupDetail = lstCurrentPopupDetail.ToList();
             }
             catch (Exception exp)
             {

@@ -39,13 +39,13 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
         /// Pause in milliseconds before and after each "…Fix" status in FixInternetOptimizer. Each
         /// selected category adds 2 × 1600 = 3200 ms, so all six add 19.2 s.
         /// </summary>
-        private int timeertime = 1600;
+        private int statusPause = 1600;
         /// <summary>
         /// Pause in milliseconds after each mismatch found during a scan. For example, a category
         /// with 5 mismatches spends 5 × 200 = 1000 ms on these pauses, plus 10 ms per checked
         /// value.
         /// </summary>
-        private int itemtimeertime = 200;
+        private int itemPause = 200;
 
         /// <summary>
         /// Created once when the type is first used. Because the field is static readonly and set
@@ -124,7 +124,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     // sends 2. The number is the mismatch count so far, not the number of checks
                     // done.
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\SOFTWARE\\Microsoft\\Internet Explorer\\Security");
                 Thread.Sleep(10);
@@ -137,7 +137,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_SECURITYBAND\\(Reserved)");
                 Thread.Sleep(10);
@@ -150,7 +150,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_SECURITYBAND\\explorer.exe");
                 Thread.Sleep(10);
@@ -161,7 +161,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_SECURITYBAND\\wmplayer.exe");
                 Thread.Sleep(10);
@@ -172,7 +172,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_SECURITYBAND\\iexplore.exe");
                 Thread.Sleep(10);
@@ -183,7 +183,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\1001");
                 Thread.Sleep(10);
@@ -197,7 +197,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\1004");
                 Thread.Sleep(10);
@@ -208,7 +208,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\1201");
                 Thread.Sleep(10);
@@ -219,7 +219,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\1804");
                 Thread.Sleep(10);
@@ -230,7 +230,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\1806");
                 Thread.Sleep(10);
@@ -241,7 +241,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\2000");
                 Thread.Sleep(10);
@@ -252,7 +252,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\2001");
                 Thread.Sleep(10);
@@ -263,7 +263,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HCU\\Software\\Policies\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\3\\2004");
                 Thread.Sleep(10);
@@ -274,7 +274,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     BrowserCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 // Reset before the next category so its numbering starts at 1 again.
                 count = 1;
@@ -297,7 +297,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\ServiceProvider\\HostsPriority");
                 Thread.Sleep(10);
@@ -308,7 +308,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\ServiceProvider\\DnsPriority");
                 Thread.Sleep(10);
@@ -319,7 +319,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\ServiceProvider\\NetbtPriority");
                 Thread.Sleep(10);
@@ -330,7 +330,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Dnscache\\Parameters\\MaxNegativeCacheTtl");
                 Thread.Sleep(10);
@@ -343,7 +343,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Dnscache\\Parameters\\NegativeCacheTime");
                 Thread.Sleep(10);
@@ -354,7 +354,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Dnscache\\Parameters\\NetFailureCacheTime");
                 Thread.Sleep(10);
@@ -365,7 +365,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Dnscache\\Parameters\\NegativeSOACacheTime");
                 Thread.Sleep(10);
@@ -376,7 +376,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DNSCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 count = 1;
                 ScanInternetOptimizerResults.Add("DNSCaching", item);
@@ -397,7 +397,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\GlobalMaxTcpWindowSize");
                 Thread.Sleep(10);
@@ -408,7 +408,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\TcpMaxDupAcks");
                 Thread.Sleep(10);
@@ -419,7 +419,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\EnableTCPA");
                 Thread.Sleep(10);
@@ -430,7 +430,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\Tcp1323Opts");
                 Thread.Sleep(10);
@@ -441,7 +441,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
 
                 // DisableTaskOffload is scanned under TCP but is also written in the Vista-only
@@ -455,7 +455,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TCPCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 // Here the result is stored before count is reset, the reverse of the browser and
                 // DNS order. Either order gives the same state.
@@ -478,7 +478,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     MTUCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\EnablePMTUBHDetect");
                 Thread.Sleep(10);
@@ -489,7 +489,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     MTUCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\SackOpts");
                 Thread.Sleep(10);
@@ -500,7 +500,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     MTUCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\DefaultTTL");
                 Thread.Sleep(10);
@@ -511,7 +511,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     MTUCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 ScanInternetOptimizerResults.Add("MTU", item);
                 count = 1;
@@ -530,7 +530,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TrafficCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\TcpTimedWaitDelay");
                 Thread.Sleep(10);
@@ -541,7 +541,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TrafficCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 // This value is under SOFTWARE\Policies on LocalMachine. Like the other HKLM
                 // entries, it reads the machine hive.
@@ -554,7 +554,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TrafficCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\TCPMaxDataRetransmissions");
                 Thread.Sleep(10);
@@ -565,7 +565,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     TrafficCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 count = 1;
                 ScanInternetOptimizerResults.Add("Traffic", item);
@@ -586,7 +586,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SOFTWARE\\Microsoft\\Internet Explorer\\MAIN\\Featurecontrol\\FEATURE_MAXCONNECTIONSPERSERVER\\explorer.exe");
                 Thread.Sleep(10);
@@ -597,7 +597,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKCU\\Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\MAXCONNECTIONSPERSERVER");
                 Thread.Sleep(10);
@@ -609,7 +609,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKCU\\Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\MAXCONNECTIONSPER1_0SERVER");
                 Thread.Sleep(10);
@@ -620,7 +620,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
 
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\Tcpip\\Parameters\\SynAttackProtect");
@@ -632,7 +632,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Control\\Session Manager\\Memory Management\\LargeSystemCache");
                 Thread.Sleep(10);
@@ -643,7 +643,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\LanmanServer\\Parameters\\Size");
                 Thread.Sleep(10);
@@ -657,7 +657,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 IOProgressBarChange("HKLM\\SYSTEM\\CurrentControlSet\\Services\\LanmanServer\\Parameters\\SizReqBuf");
                 Thread.Sleep(10);
@@ -668,7 +668,7 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                     obj.KeyValue = ProcessActualValue(actualValueReturned);
                     item.Add(obj);
                     DelayCountChange(count++);
-                    Thread.Sleep(itemtimeertime);
+                    Thread.Sleep(itemPause);
                 }
                 count = 1;
                 ScanInternetOptimizerResults.Add("Delay", item);
@@ -709,9 +709,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 {
                     // Both pauses run even on failure, so each selected category takes at least
                     // 3200 ms.
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("BrowserFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             if (DNS)
@@ -728,9 +728,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 }
                 finally
                 {
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("DNSFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             if (TCP)
@@ -747,9 +747,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 }
                 finally
                 {
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("TCPFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             if (MTU)
@@ -766,9 +766,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 }
                 finally
                 {
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("MTUFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             if (Traffic)
@@ -785,9 +785,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 }
                 finally
                 {
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("TrafficFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             if (Delay)
@@ -804,9 +804,9 @@ namespace JalnoFen.Tuneup.Common.InternetOptimizer
                 }
                 finally
                 {
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                     IOStatusChange("DelayFix");
-                    Thread.Sleep(timeertime);
+                    Thread.Sleep(statusPause);
                 }
             }
             // Runs after all categories, whatever flags were passed, and only when GetOSVersion
