@@ -37,7 +37,7 @@ namespace JalnoFen.Tuneup
             }
 
             this.moduleTracker = moduleTracker;
-            this.moduleTracker.RecordModuleConstructed("ModulePCOptimizer");
+            this.moduleTracker.RecordModuleConstructed(WellKnownModuleNames.PCOptimizerView);
             regionViewRegistry = registry;
         }
         #endregion
